@@ -1,0 +1,64 @@
+using System;
+
+/// <summary>
+/// Plays a click and quits the application when a press is released on the button.
+/// </summary>
+[Serializable]
+public class Button_Exit_Pressed : UnityEngine.MonoBehaviour
+{
+	private UnityEngine.Texture plain;
+
+	private UnityEngine.Texture pressed;
+
+	private bool state;
+
+	public object[] buttonsounds;
+
+	public virtual void Awake()
+	{
+		// Renderer and collider are forced on at wake so the button is always visible and
+		// hit-testable when the scene starts.
+		GetComponent<UnityEngine.Renderer>().enabled = true;
+		GetComponent<UnityEngine.Collider>().enabled = true;
+	}
+
+	public virtual void Start()
+	{
+		base.gameObject.AddComponent<UnityEngine.AudioSource>();
+		// The names are crossed: plain holds the pressed image and shows while held.
+		this.plain = UnityEngine.Resources.Load("Button_Exit_Pressed") as UnityEngine.Texture;
+		this.pressed = UnityEngine.Resources.Load("Button_Exit") as UnityEngine.Texture;
+	}
+
+	public virtual void OnMouseDown()
+	{
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		state = true;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		state = false;
+	}
+
+	public virtual void OnMouseUp()
+	{
+		if (state)
+		{
+			buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
+			UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
+			object obj = buttonsounds[(int)UnityEngine.Random.Range(0, ((System.Array)buttonsounds).Length)];
+			if (!(obj is UnityEngine.AudioClip))
+			{
+				obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(UnityEngine.AudioClip));
+			}
+			component.clip = (UnityEngine.AudioClip)obj;
+			GetComponent<UnityEngine.AudioSource>().Play();
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			// Quit follows Play at once, so the click may be cut off; in the editor Quit does
+			// nothing.
+			UnityEngine.Application.Quit();
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using System;
+
+/// <summary>
+/// Starts play: counts the start, updates the achievement count and shows the PleaseWait indicator.
+/// </summary>
+[Serializable]
+public class Button_Play_Pressed : UnityEngine.MonoBehaviour
+{
+	private UnityEngine.Texture plain;
+
+	private UnityEngine.Texture pressed;
+
+	private bool state;
+
+	public object[] buttonsounds;
+
+	public virtual void Start()
+	{
+		base.gameObject.AddComponent<UnityEngine.AudioSource>();
+		this.plain = UnityEngine.Resources.Load("Button_Play_Pressed") as UnityEngine.Texture;
+		this.pressed = UnityEngine.Resources.Load("Button_Play") as UnityEngine.Texture;
+	}
+
+	public virtual void OnMouseDown()
+	{
+		// plain holds the pressed image, so down shows it and exit or release restores the normal
+		// one.
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		state = true;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		state = false;
+	}
+
+	public virtual void OnMouseUp()
+	{
+		if (state)
+		{
+			buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
+			UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
+			object obj = buttonsounds[(int)UnityEngine.Random.Range(0, ((System.Array)buttonsounds).Length)];
+			if (!(obj is UnityEngine.AudioClip))
+			{
+				obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(UnityEngine.AudioClip));
+			}
+			component.clip = (UnityEngine.AudioClip)obj;
+			GetComponent<UnityEngine.AudioSource>().Play();
+			((Controller_script)UnityEngine.GameObject.Find("Controller").GetComponent(typeof(Controller_script))).gameStarterCounter = ((Controller_script)UnityEngine.GameObject.Find("Controller").GetComponent(typeof(Controller_script))).gameStarterCounter + 1;
+			((Controller_script)UnityEngine.GameObject.Find("Controller").GetComponent(typeof(Controller_script))).replaceAchievementQty();
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			((Loading)UnityEngine.GameObject.Find("PleaseWait").GetComponent(typeof(Loading))).enabled = true;
+			UnityEngine.GameObject.Find("PleaseWait").GetComponent<UnityEngine.Renderer>().enabled = true;
+		}
+	}
+}

@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Swaps the button picture on press and release and plays a random clip from Resources/Sounds when
+/// the press is released over the button.
+/// </summary>
+[System.Serializable]
+public class Button_Reset_Pressed : UnityEngine.MonoBehaviour
+{
+	private UnityEngine.Texture plain;
+
+	private UnityEngine.Texture pressed;
+
+	private bool state;
+
+	public object[] buttonsounds;
+
+	public Button_Reset_Pressed() {}
+
+	public virtual void Start()
+	{
+		(this as UnityEngine.Component).gameObject.AddComponent<UnityEngine.AudioSource>();
+		// The field named plain holds the pressed picture and the field named pressed holds the
+		// normal one, so each field carries the other's look.
+		plain = UnityEngine.Resources.Load("Button_Reset_Pressed") as UnityEngine.Texture;
+		pressed = UnityEngine.Resources.Load("Button_Reset") as UnityEngine.Texture;
+	}
+
+	public virtual void OnMouseDown()
+	{
+		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		state = true;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		state = false;
+	}
+
+	public virtual void OnMouseUp()
+	{
+		// Only true when the press began on this button and the pointer never left it, so a
+		// drag-off release does nothing.
+		if (state)
+		{
+			// Every clip under Resources/Sounds is loaded again on each release; if the folder is
+			// empty, the index below has nothing to pick.
+			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof( UnityEngine.AudioClip ));
+			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
+			// Range with int arguments excludes the upper bound, so with 4 clips the index is 0 to
+			// 3.
+			object sound = buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
+			if (!(sound is UnityEngine.AudioClip)) sound = Boo.Lang.Runtime.RuntimeServices.Coerce(sound, typeof( UnityEngine.AudioClip ));
+			source.clip = (UnityEngine.AudioClip) sound;
+			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
+			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		}
+	}
+}

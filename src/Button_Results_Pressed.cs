@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Same behaviour as the Reset button, with the Results pictures.
+/// </summary>
+[System.Serializable]
+public class Button_Results_Pressed : UnityEngine.MonoBehaviour
+{
+	private UnityEngine.Texture plain;
+
+	private UnityEngine.Texture pressed;
+
+	private bool state;
+
+	public object[] buttonsounds;
+
+	public Button_Results_Pressed() {}
+
+	public virtual void Start()
+	{
+		(this as UnityEngine.Component).gameObject.AddComponent<UnityEngine.AudioSource>();
+		// The field named plain gets the pressed picture and the field named pressed gets the
+		// normal one.
+		plain = UnityEngine.Resources.Load("Button_Results_Pressed") as UnityEngine.Texture;
+		pressed = UnityEngine.Resources.Load("Button_Results") as UnityEngine.Texture;
+	}
+
+	public virtual void OnMouseDown()
+	{
+		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		state = true;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		state = false;
+	}
+
+	public virtual void OnMouseUp()
+	{
+		// Set only by a press that started here and stays false once the pointer leaves.
+		if (state)
+		{
+			// The clip list is reloaded on every valid release and may be empty if the Sounds
+			// folder holds no clips.
+			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof( UnityEngine.AudioClip ));
+			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
+			// The int overload of Range never returns the array length, so the index stays in
+			// bounds whenever there is at least one clip.
+			object sound = buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
+			if (!(sound is UnityEngine.AudioClip)) sound = Boo.Lang.Runtime.RuntimeServices.Coerce(sound, typeof( UnityEngine.AudioClip ));
+			source.clip = (UnityEngine.AudioClip) sound;
+			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
+			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		}
+	}
+}

@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Same behaviour as the Reset button, with the Settings pictures.
+/// </summary>
+[System.Serializable]
+public class Button_Settings_Pressed : UnityEngine.MonoBehaviour
+{
+	private UnityEngine.Texture plain;
+
+	private UnityEngine.Texture pressed;
+
+	private bool state;
+
+	public object[] buttonsounds;
+
+	public Button_Settings_Pressed() {}
+
+	public virtual void Start()
+	{
+		(this as UnityEngine.Component).gameObject.AddComponent<UnityEngine.AudioSource>();
+		// Names are crossed: the field named plain holds the pressed picture, the field named
+		// pressed holds the normal one.
+		plain = UnityEngine.Resources.Load("Button_Settings_Pressed") as UnityEngine.Texture;
+		pressed = UnityEngine.Resources.Load("Button_Settings") as UnityEngine.Texture;
+	}
+
+	public virtual void OnMouseDown()
+	{
+		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		state = true;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		state = false;
+	}
+
+	public virtual void OnMouseUp()
+	{
+		// A release counts only when the press began on this button and the pointer has not exited
+		// since.
+		if (state)
+		{
+			// Resources/Sounds is reloaded on each click and may hold no clips.
+			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof( UnityEngine.AudioClip ));
+			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
+			// The upper bound of the int Range is exclusive, so with 3 clips the index is 0, 1 or
+			// 2.
+			object sound = buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
+			if (!(sound is UnityEngine.AudioClip)) sound = Boo.Lang.Runtime.RuntimeServices.Coerce(sound, typeof( UnityEngine.AudioClip ));
+			source.clip = (UnityEngine.AudioClip) sound;
+			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
+			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		}
+	}
+}

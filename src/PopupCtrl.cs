@@ -1,0 +1,276 @@
+// UnityScript -> C# Conversion
+
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class popUp : MonoBehaviour
+{
+    private Transform myTransform;
+    private float counter;
+    public bool start;
+    public popUp()
+    {
+    }
+
+    /// <summary>
+    /// Registers this object as the one popUpCreator animates. A "Controller" object with
+    /// popUpCreator must exist, and if several popUps start, the last one to start is used.
+    /// </summary>
+    public virtual void Start()
+    {
+        myTransform = transform;
+        ((popUpCreator)(object)GameObject.Find("Controller").GetComponent(typeof(popUpCreator))).myGameObject = gameObject;
+    }
+
+    public virtual void killMe()
+    {
+        // Parks the popup far below view instead of destroying it, so the creator can keep reusing
+        // it.
+        transform.position = new Vector3((float)1.698575, (float)-100, (float)320.3843);
+    }
+
+    /// <summary>
+    /// Advances the shared queue. Calling it when a popup finishes is what keeps queued popups
+    /// playing one after another.
+    /// </summary>
+    public virtual void next()
+    {
+        ((popUpCreator)(object)GameObject.Find("Controller").GetComponent(typeof(popUpCreator))).next();
+    }
+
+    public virtual void Main()
+    {
+    }
+}
+
+[Serializable]
+public class popUpCreator : MonoBehaviour
+{
+    public bool running = false;
+
+    private UnityScript.Lang.Array lista = new UnityScript.Lang.Array();
+
+    private UnityScript.Lang.Array listaIcon = new UnityScript.Lang.Array();
+
+    public GameObject myGameObject;
+    public virtual void Start()
+    {
+    }
+
+    /// <summary>
+    /// Queues a text index and an icon index as one pair. Only the first call made while idle
+    /// starts playback; later calls wait for next().
+    /// </summary>
+    public virtual void BeginConversation(int who, int icon)
+    {
+        // Logs the queue length before the push.
+        Debug.Log(lista.length);
+        lista.push(who);
+        listaIcon.push(icon);
+        if(!running)
+        {
+            running = true;
+            next();
+        }
+    }
+
+    /// <summary>
+    /// running stays true until next() is called with an empty queue. If the last popup never calls
+    /// next(), later BeginConversation calls only enqueue and nothing plays.
+    /// </summary>
+    public virtual void next()
+    {
+        if(lista.length != 0)
+        {
+            // Stopping first makes Play restart the animation from its start even if a popup is
+            // mid-animation.
+            if(myGameObject.GetComponent<Animation>().isPlaying)
+            {
+                myGameObject.GetComponent<Animation>().Stop();
+            }
+            // myGameObject must already be set by popUp.Start, or this throws.
+            myGameObject.GetComponent<Animation>().Play();
+            ((popUpTextCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpTextCTRL))).setNewTexture(
+            Resources.Load(RuntimeServices.op_Addition("Popup/AchievementTextures/PNG/Achievement", (object)lista[0])) as Texture);
+            ((popUpIconCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpIconCTRL))).setNewIcon(
+            Resources.Load(RuntimeServices.op_Addition("Popup/AchievementTextures/Icons/Icon", (object)listaIcon[0])) as Texture);
+            // Both lists are removed at the same index so text and icon stay paired.
+            lista.RemoveAt(0);
+            listaIcon.RemoveAt(0);
+        }
+        else
+        {
+            running = false;
+        }
+    }
+
+    /// <summary>
+    /// This does not reset running, so while a popup is showing, the next call to next() finds the
+    /// queue empty and only then sets running back to false.
+    /// </summary>
+    public virtual void clearList()
+    {
+        lista.clear();
+        listaIcon.clear();
+    }
+
+    public virtual void Main()
+    {
+    }
+}
+
+[Serializable]
+public class popUpIconCTRL : MonoBehaviour
+{
+    public popUpIconCTRL()
+    {
+    }
+
+    public virtual void setNewIcon(Texture newTexture)
+    {
+        GetComponent<Renderer>().material.mainTexture = newTexture;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
+
+[Serializable]
+public class popUpTextCTRL : MonoBehaviour
+{
+    public popUpTextCTRL()
+    {
+    }
+
+    public virtual void setNewTexture(Texture newTexture)
+    {
+        GetComponent<Renderer>().material.mainTexture = newTexture;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
+
+[Serializable]
+public class popUpBonus : MonoBehaviour
+{
+    private Transform myTransform;
+    private float counter;
+    public popUpBonus()
+    {
+    }
+
+    public virtual void Start()
+    {
+        myTransform = transform;
+        ((popUpBonusCreator)(object)GameObject.Find("Controller").GetComponent(typeof(popUpBonusCreator))).myGameObject = gameObject;
+    }
+
+    public virtual void next()
+    {
+        ((popUpBonusCreator)(object)GameObject.Find("Controller").GetComponent(typeof(popUpBonusCreator))).next();
+    }
+
+    public virtual void Main()
+    {
+    }
+}
+
+[Serializable]
+public class popUpBonusCreator : MonoBehaviour
+{
+    public bool running = false;
+
+    public UnityScript.Lang.Array lista;
+
+    public GameObject myGameObject;
+    public popUpBonusCreator()
+    {
+        lista = new UnityScript.Lang.Array();
+    }
+
+    /// <summary>
+    /// Same queue scheme as popUpCreator, with one bonus type per entry.
+    /// </summary>
+    public virtual void BeginConversation(int who)
+    {
+        lista.push(who);
+        if(!running)
+        {
+            running = true;
+            next();
+        }
+    }
+
+    public virtual void next()
+    {
+        if(lista.length != 0)
+        {
+            if(myGameObject.GetComponent<Animation>().isPlaying)
+            {
+                myGameObject.GetComponent<Animation>().Stop();
+            }
+            myGameObject.GetComponent<Animation>().Play();
+            ((popUpBonusCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpBonusCTRL))).setNewTexture(RuntimeServices.UnboxInt32((object)lista[0]));
+            lista.RemoveAt(0);
+        }
+        else
+        {
+            running = false;
+        }
+    }
+
+    public virtual void clearList()
+    {
+        lista.clear();
+    }
+
+    public virtual void Main()
+    {
+    }
+}
+
+[Serializable]
+public class popUpBonusCTRL : MonoBehaviour
+{
+    private Texture bonusMetersTexture;
+    private Texture bonusCoinsTexture;
+    public popUpBonusCTRL()
+    {
+    }
+
+    public virtual void Start()
+    {
+        bonusMetersTexture = Resources.Load("PopupBonus/BonusTextures/metersBonus") as Texture;
+        bonusCoinsTexture = Resources.Load("PopupBonus/BonusTextures/coinsBonus") as Texture;
+    }
+
+    /// <summary>
+    /// Only 1 and 2 change the texture; any other value keeps the previous one. The textures load
+    /// in Start, so a call before Start assigns null.
+    /// </summary>
+    public virtual void setNewTexture(int i)
+    {
+        int bonusType = i;
+        if(bonusType == 1)
+        {
+            GetComponent<Renderer>().material.mainTexture = bonusMetersTexture;
+        }
+        else
+        {
+            if(bonusType == 2)
+            {
+                GetComponent<Renderer>().material.mainTexture = bonusCoinsTexture;
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

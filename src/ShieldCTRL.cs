@@ -1,0 +1,75 @@
+// UnityScript -> C# Conversion
+
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class ShieldCTRL : MonoBehaviour
+{
+    private Transform myTransform;
+    private Controller_script gameCTRL;
+    public ShieldCTRL()
+    {
+    }
+
+    public virtual void Start()
+    {
+        myTransform = transform;
+    }
+
+    /// <summary>
+    /// The match is on the exact object name "Player".
+    /// </summary>
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        if(other.name == "Player")
+        {
+            KillMe();
+        }
+    }
+
+    /// <summary>
+    /// The pickup is not destroyed; its parent is moved 10 units back along z. Example: z 50
+    /// becomes 40.
+    /// </summary>
+    public virtual void KillMe()
+    {
+        float i = myTransform.parent.position.z - 10;
+        Vector3 k = myTransform.parent.position;
+        float q;
+        k.z = q = i;
+        Vector3 r;
+        myTransform.parent.position = r = k;
+        ((PlayerShieldCTRL)(object)GameObject.Find("Player").GetComponentInChildren(typeof(PlayerShieldCTRL))).setShield();
+        ((Controller_script)(object)GameObject.Find("Controller").GetComponent(typeof(Controller_script))).shieldCounter = ((Controller_script)(object)GameObject.Find("Controller").GetComponent(typeof(Controller_script))).shieldCounter + 1;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
+
+[Serializable]
+public class RunHisAssOver : MonoBehaviour
+{
+    public RunHisAssOver()
+    {
+    }
+
+    /// <summary>
+    /// Fires for any collider entering, not only the player. Health -1 kills only when no shield is
+    /// set.
+    /// </summary>
+    public virtual void OnTriggerEnter()
+    {
+        if(!((PlayerShieldCTRL)(object)GameObject.Find("Player").GetComponentInChildren(typeof(PlayerShieldCTRL))).isSetted())
+        {
+            ((HealthPlayer)(object)GameObject.Find("Player").GetComponent(typeof(HealthPlayer))).health = -1.0f;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
