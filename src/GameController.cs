@@ -51,6 +51,8 @@ public virtual  void  Start ()
 		
 		mainController =  GameObject.Find("Controller").GetComponent(typeof(Controller_script)) as Controller_script;
 		}
+		// A new run counts from nothing, so a run without coins or meters shows none.
+		mainController.actualResultMeters = mainController.actualResultCoins = 0;
 		bonusWave = GameObject.Find("Controller").GetComponent(typeof(popUpBonusCreator)) as popUpBonusCreator;
 		achievementWave = GameObject.Find("Controller").GetComponent(typeof(popUpCreator)) as popUpCreator;
 		

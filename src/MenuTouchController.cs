@@ -121,31 +121,30 @@ public class MenuTouchController : UnityEngine.MonoBehaviour
 					((Camera_relative_position)UnityEngine.GameObject.Find("Settings/Button_Back").GetComponent(typeof(Camera_relative_position))).OnMouseUp();
 					((Button_Back_Pressed)UnityEngine.GameObject.Find("Settings/Button_Back").GetComponent(typeof(Button_Back_Pressed))).OnMouseExit();
 				}
-				// These branches test for the parent Sound_Bar but look the object up under
-				// Settings/Music_Bar, so both names must exist in the scene for the call to land.
-				if (hit.transform.name == "Music_Icon" && hit.transform.parent.name == "Sound_Bar")
+				// The music bar's icon and pins lie under Settings/Music_Bar.
+				if (hit.transform.name == "Music_Icon" && hit.transform.parent.name == "Music_Bar")
 				{
-					((Sound_Icon)UnityEngine.GameObject.Find("Settings/Music_Bar/Music_Icon").GetComponent(typeof(Sound_Icon))).OnMouseUp();
+					((Music_Icon)UnityEngine.GameObject.Find("Settings/Music_Bar/Music_Icon").GetComponent(typeof(Music_Icon))).OnMouseUp();
 				}
-				if (hit.transform.name == "Pin_Music_1" && hit.transform.parent.name == "Sound_Bar")
+				if (hit.transform.name == "Pin_Music_1" && hit.transform.parent.name == "Music_Bar")
 				{
-					((Pin_Sound_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_1").GetComponent(typeof(Pin_Sound_Control))).OnMouseUp();
+					((Pin_Music_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_1").GetComponent(typeof(Pin_Music_Control))).OnMouseUp();
 				}
-				if (hit.transform.name == "Pin_Music_2" && hit.transform.parent.name == "Sound_Bar")
+				if (hit.transform.name == "Pin_Music_2" && hit.transform.parent.name == "Music_Bar")
 				{
-					((Pin_Sound_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_2").GetComponent(typeof(Pin_Sound_Control))).OnMouseUp();
+					((Pin_Music_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_2").GetComponent(typeof(Pin_Music_Control))).OnMouseUp();
 				}
-				if (hit.transform.name == "Pin_Music_3" && hit.transform.parent.name == "Sound_Bar")
+				if (hit.transform.name == "Pin_Music_3" && hit.transform.parent.name == "Music_Bar")
 				{
-					((Pin_Sound_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_3").GetComponent(typeof(Pin_Sound_Control))).OnMouseUp();
+					((Pin_Music_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_3").GetComponent(typeof(Pin_Music_Control))).OnMouseUp();
 				}
-				if (hit.transform.name == "Pin_Music_4" && hit.transform.parent.name == "Sound_Bar")
+				if (hit.transform.name == "Pin_Music_4" && hit.transform.parent.name == "Music_Bar")
 				{
-					((Pin_Sound_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_4").GetComponent(typeof(Pin_Sound_Control))).OnMouseUp();
+					((Pin_Music_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_4").GetComponent(typeof(Pin_Music_Control))).OnMouseUp();
 				}
-				if (hit.transform.name == "Pin_Music_5" && hit.transform.parent.name == "Sound_Bar")
+				if (hit.transform.name == "Pin_Music_5" && hit.transform.parent.name == "Music_Bar")
 				{
-					((Pin_Sound_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_5").GetComponent(typeof(Pin_Sound_Control))).OnMouseUp();
+					((Pin_Music_Control)UnityEngine.GameObject.Find("Settings/Music_Bar/Pin_Music_5").GetComponent(typeof(Pin_Music_Control))).OnMouseUp();
 				}
 				if (hit.transform.name == "Reset_button" && hit.transform.parent.name == "Settings")
 				{

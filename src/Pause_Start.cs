@@ -71,7 +71,7 @@ public class Pause_Start : MonoBehaviour
 	
 	public virtual  void  Update ()
 	{	if (Input.GetButton ("home") || Input.GetKeyDown(KeyCode.Escape)) {
-			OnMouseUp ();
+			OnMouseDown (); OnMouseUp ();
 		}
 		
 		if( Input.touchCount > 0 ) {

@@ -78,8 +78,7 @@ public class popUpCreator : MonoBehaviour
     }
 
     /// <summary>
-    /// running stays true until next() is called with an empty queue. If the last popup never calls
-    /// next(), later BeginConversation calls only enqueue and nothing plays.
+    /// running stays true until next() is called with an empty queue, or clearList.
     /// </summary>
     public virtual void next()
     {
@@ -108,13 +107,13 @@ public class popUpCreator : MonoBehaviour
     }
 
     /// <summary>
-    /// This does not reset running, so while a popup is showing, the next call to next() finds the
-    /// queue empty and only then sets running back to false.
+    /// Also resets running, since a popup cut off by a scene load never calls next().
     /// </summary>
     public virtual void clearList()
     {
         lista.clear();
         listaIcon.clear();
+        running = false;
     }
 
     public virtual void Main()
@@ -228,6 +227,7 @@ public class popUpBonusCreator : MonoBehaviour
     public virtual void clearList()
     {
         lista.clear();
+        running = false;
     }
 
     public virtual void Main()

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Observer that grants one-time base-time bonuses as the chocolates eaten reach 1, 10 and 50.
+/// </summary>
+[Serializable]
+public class ChocolateAchievement : Observer
+{
+	private Achievements tmp;
+	private popUpCreator achievementWave;
+
+	public ChocolateAchievement (Observable myObservable):
+		base ()
+	{
+		myObservable.setObserver(this);
+		tmp = myObservable as Achievements;
+		achievementWave = GameObject.Find("Controller").GetComponent(typeof(popUpCreator)) as popUpCreator;
+	}
+
+	/// <summary>
+	/// Code 0 grants newly reached achievements; code 1 reapplies every bonus already earned.
+	/// </summary>
+	public virtual void observerUpdate (Observable myObservable, int variable)
+	{
+		tmp.reach(typeof(chocolateAchievement), variable, tmp.getChocolate(), new int[] { 1, 10, 50 }, new int[] { 1, 2, 3 }, new int[] { 18, 19, 20 }, 4, achievementWave);
+	}
+}
