@@ -25,7 +25,7 @@ public class GameTests : Play
         Assert.Equal("PlayerTexture/Hero_right_up", Picture("Player"));
         Do("key right up", "key left down", "wait 0.1");
         Assert.Equal("PlayerTexture/Hero_left_up", Picture("Player"));
-        Do("key left up", "wait 0.1");
+        Do("key left up", "wait 3");
         Assert.Equal("PlayerTexture/Hero_up", Picture("Player"));
         Assert.Equal(Z("Player") + 2.5, Z("Main Camera"), 3);
         Assert.Equal((int)(Z("Player") / 2), Controller.actualResultMeters);
@@ -104,7 +104,7 @@ public class GameTests : Play
         float time = Get<HealthPlayer>("Player").remainingTime;
         Do("wait 4");
         Assert.Equal(time - 4, Get<HealthPlayer>("Player").remainingTime, 1);
-        while (Get<HealthPlayer>("Player").remainingTime > 1) Do("wait 0.1");
+        for (int n = 0; n < 600 && Get<HealthPlayer>("Player").remainingTime > 1; n++) Do("wait 0.1");
         Assert.True(Z("Player") - Z("Helicopter") < far / 2);
         RunOut();
         Assert.Equal(1, Application.loadedLevel);

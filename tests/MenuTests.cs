@@ -29,7 +29,7 @@ public class MenuTests : Play
         Assert.Equal(3, Controller.lastAchievementQty);
         Assert.True(Shown("PleaseWait"));
         List<string> pictures = new List<string>();
-        while (Application.loadedLevel == 1)
+        for (int n = 0; n < 600 && Application.loadedLevel == 1; n++)
         {
             if (pictures.Count == 0 || pictures[pictures.Count - 1] != Picture("PleaseWait")) pictures.Add(Picture("PleaseWait"));
             Do("wait 0.0167");

@@ -79,7 +79,7 @@ public abstract class Play : IDisposable
 
     protected void RunTo(float z)
     {
-        while (Z("Player") < z) Do("wait 0.05");
+        for (int n = 0; n < 1200 && Z("Player") < z; n++) Do("wait 0.05");
     }
 
     /// <summary>From the menu into a run, past the intro's first second.</summary>
