@@ -60,11 +60,10 @@ namespace UnityEngine
 
     public enum KeyCode { Escape }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }
