@@ -59,11 +59,10 @@ public static class Scenes
     /// <summary>A picture on the screen at a viewport position.</summary>
     static GameObject Gui(string name, Transform parent, float x, float y, string picture, params Type[] components)
     {
-        GameObject go = Make(name, parent, x, y, 0);
+        GameObject go = Make(name, parent, x, y, 0, components);
         GUITexture gui = go.AddComponent<GUITexture>();
         gui.texture = picture == null ? null : Resources.Load(picture) as Texture;
         gui.pixelInset = new Rect(0, 0, 40, 40);
-        foreach (Type type in components) go.AddComponent(type);
         return go;
     }
 
