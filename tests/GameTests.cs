@@ -113,6 +113,15 @@ public class GameTests : Play
     }
 
     [Fact]
+    public void ARunLeftByTheLevelListCountsItsSeconds()
+    {
+        StartRun();
+        Do("wait 3", "click Pause_Button", "click Pause_Screen/LevelList", "wait 0.1");
+        Assert.Equal("3", Saved("globalTime"));
+        Assert.Equal(Controller.globalMeters / 3f * 30f, Controller.StatisticglobalMeters, 3);
+    }
+
+    [Fact]
     public void AchievementsPopUpOneAfterAnotherAndAddTimeToTheNextRuns()
     {
         StartRun();
