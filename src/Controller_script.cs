@@ -103,8 +103,8 @@ public class Controller_script : UnityEngine.MonoBehaviour
 
 	public Controller_script()
 	{
-		// Default control scheme; loadResults replaces it with the saved value, which is 0 when
-		// nothing has been saved.
+		// Default control scheme; loadResults replaces it with the saved value, if one has been
+		// saved.
 		controlType = 1;
 		// Base time in seconds; healtFromTime turns it into a fraction.
 		baseTimeInSec = 30;
@@ -221,9 +221,9 @@ public class Controller_script : UnityEngine.MonoBehaviour
 		StatisticbronzeCoins = UnityEngine.PlayerPrefs.GetFloat("StatisticbronzeCoins");
 		StatisticshieldCounter = UnityEngine.PlayerPrefs.GetFloat("StatisticshieldCounter");
 		StatisticchocolateCounter = UnityEngine.PlayerPrefs.GetFloat("StatisticchocolateCounter");
-		controlType = UnityEngine.PlayerPrefs.GetInt("controlType");
-		// Requires the buttons named Button_Fingers or Button_Acel to exist in the current scene.
-		if (controlType == 1) ((Button_Fingers_Pressed) UnityEngine.GameObject.Find("Button_Fingers").GetComponent(typeof( Button_Fingers_Pressed ))).setMe(); else if (controlType == 2) ((Button_Acel_Pressed) UnityEngine.GameObject.Find("Button_Acel").GetComponent(typeof( Button_Acel_Pressed ))).setMe();
+		controlType = UnityEngine.PlayerPrefs.GetInt("controlType", controlType);
+		// Lights the chosen button where the scene has it; the game scene opened alone has neither.
+		if (controlType == 1 && UnityEngine.GameObject.Find("Button_Fingers") != null) ((Button_Fingers_Pressed) UnityEngine.GameObject.Find("Button_Fingers").GetComponent(typeof( Button_Fingers_Pressed ))).setMe(); else if (controlType == 2 && UnityEngine.GameObject.Find("Button_Acel") != null) ((Button_Acel_Pressed) UnityEngine.GameObject.Find("Button_Acel").GetComponent(typeof( Button_Acel_Pressed ))).setMe();
 		globalMeters = UnityEngine.PlayerPrefs.GetInt("globalMeters");
 		globalCoins = UnityEngine.PlayerPrefs.GetInt("globalCoins");
 		bestResultMeters = UnityEngine.PlayerPrefs.GetInt("bestResultMeters");

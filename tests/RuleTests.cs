@@ -117,6 +117,14 @@ public class RuleTests : Play
         Do("wait 0.1");
         Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(Controller_script)));
         Assert.Equal(0.31 - 0.001, Get<HealthPlayer>("Player").health, 3);
+        Assert.Equal(1, Controller.controlType);
+        System.IO.File.WriteAllLines(prefs, new[] { "controlType\t2", "bestResultMeters\t42" });
+        Engine.Reset();
+        Scenes.Register();
+        Engine.LoadNow(2);
+        Do("wait 0.1");
+        Assert.Equal(2, Controller.controlType);
+        Assert.Equal(42, Controller.bestResultMeters);
     }
 
     [Fact]
