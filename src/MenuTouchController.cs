@@ -111,6 +111,11 @@ public class MenuTouchController : UnityEngine.MonoBehaviour
 					((Camera_relative_position)UnityEngine.GameObject.Find("Button_Settings").GetComponent(typeof(Camera_relative_position))).OnMouseUp();
 					((Button_Settings_Pressed)UnityEngine.GameObject.Find("Button_Settings").GetComponent(typeof(Button_Settings_Pressed))).OnMouseExit();
 				}
+				if (hit.transform.name == "Button_Back" && hit.transform.parent.name == "Premium")
+				{
+					((Camera_relative_position)UnityEngine.GameObject.Find("Premium/Button_Back").GetComponent(typeof(Camera_relative_position))).OnMouseUp();
+					((Button_Back_Pressed)UnityEngine.GameObject.Find("Premium/Button_Back").GetComponent(typeof(Button_Back_Pressed))).OnMouseExit();
+				}
 				if (hit.transform.name == "Button_Back" && hit.transform.parent.name == "Results")
 				{
 					((Camera_relative_position)UnityEngine.GameObject.Find("Results/Button_Back").GetComponent(typeof(Camera_relative_position))).OnMouseUp();

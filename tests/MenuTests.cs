@@ -167,6 +167,9 @@ public class MenuTests : Play
         Assert.Equal(-10.5, CameraAt().x, 1);
         Do("touch 688 267 began", "touch 688 267 ended", "wait 1");
         Assert.Equal(0, CameraAt().x, 1);
+        Do("click Button_Premium", "wait 1", "touch 512 267 began", "touch 512 267 ended", "wait 1");
+        Assert.Equal(0, CameraAt().z, 1);
+        Assert.Equal("Button_Back_Bot", Picture("Premium/Button_Back"));
         Do("touch 512 501 began", "touch 512 501 ended");
         Assert.True(Shown("PleaseWait"));
     }
