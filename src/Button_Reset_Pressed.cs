@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Swaps the button picture on press and release and plays a random clip from Resources/Sounds when
@@ -52,9 +51,7 @@ public class Button_Reset_Pressed : UnityEngine.MonoBehaviour
 			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
 			// Range with int arguments excludes the upper bound, so with 4 clips the index is 0 to
 			// 3.
-			object sound = buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
-			if (!(sound is UnityEngine.AudioClip)) sound = Boo.Lang.Runtime.RuntimeServices.Coerce(sound, typeof( UnityEngine.AudioClip ));
-			source.clip = (UnityEngine.AudioClip) sound;
+			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
 			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Same behaviour as the Reset button, with the Results pictures.
@@ -50,9 +49,7 @@ public class Button_Results_Pressed : UnityEngine.MonoBehaviour
 			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
 			// The int overload of Range never returns the array length, so the index stays in
 			// bounds whenever there is at least one clip.
-			object sound = buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
-			if (!(sound is UnityEngine.AudioClip)) sound = Boo.Lang.Runtime.RuntimeServices.Coerce(sound, typeof( UnityEngine.AudioClip ));
-			source.clip = (UnityEngine.AudioClip) sound;
+			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
 			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		}

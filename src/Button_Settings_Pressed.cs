@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Same behaviour as the Reset button, with the Settings pictures.
@@ -50,9 +49,7 @@ public class Button_Settings_Pressed : UnityEngine.MonoBehaviour
 			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
 			// The upper bound of the int Range is exclusive, so with 3 clips the index is 0, 1 or
 			// 2.
-			object sound = buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
-			if (!(sound is UnityEngine.AudioClip)) sound = Boo.Lang.Runtime.RuntimeServices.Coerce(sound, typeof( UnityEngine.AudioClip ));
-			source.clip = (UnityEngine.AudioClip) sound;
+			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
 			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Confirmation button that wipes all stored results and achievements, then plays a click sound.
@@ -51,9 +50,7 @@ public class Button_Yes_Pressed : UnityEngine.MonoBehaviour
 			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
 			// The int overload of Range never returns the length, so the index is in range
 			// whenever any clip exists.
-			object sound = buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
-			if (!(sound is UnityEngine.AudioClip)) sound = Boo.Lang.Runtime.RuntimeServices.Coerce(sound, typeof( UnityEngine.AudioClip ));
-			source.clip = (UnityEngine.AudioClip) sound;
+			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
 			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		}

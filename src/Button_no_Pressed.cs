@@ -42,12 +42,7 @@ public class Button_no_Pressed : UnityEngine.MonoBehaviour
 		{
 			buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
 			UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
-			object obj = buttonsounds[(int)UnityEngine.Random.Range(0, ((System.Array)buttonsounds).Length)];
-			if (!(obj is UnityEngine.AudioClip))
-			{
-				obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(UnityEngine.AudioClip));
-			}
-			component.clip = (UnityEngine.AudioClip)obj;
+			component.clip = (UnityEngine.AudioClip)buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			GetComponent<UnityEngine.AudioSource>().Play();
 			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		}

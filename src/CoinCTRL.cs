@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -30,9 +29,7 @@ public class CoinCTRL : MonoBehaviour
             // If the folder holds no clips, indexing the empty array throws.
             mycoinsounds = Resources.LoadAll("Coin/Sounds/Coins", typeof(AudioClip));
             AudioSource audio = this.GetComponent<AudioSource>();
-            object clip = mycoinsounds[UnityEngine.Random.Range(0, mycoinsounds.Length)];
-            if (!(clip is AudioClip)) clip = RuntimeServices.Coerce(clip, typeof(AudioClip));
-            audio.clip = (AudioClip)clip;
+            audio.clip = (AudioClip)mycoinsounds[UnityEngine.Random.Range(0, mycoinsounds.Length)];
             // Random pitch in 0.7–1.3 at the default randomness of 0.3, so repeated pickups sound
             // varied.
             this.GetComponent<AudioSource>().pitch = UnityEngine.Random.Range(1 - soundEffectPitchRandomness, 1 + soundEffectPitchRandomness);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Ensures one persistent Controller exists, then refreshes it and the music widgets whenever this

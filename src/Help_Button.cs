@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Help_Button : MonoBehaviour
@@ -50,7 +49,7 @@ public class Help_Button : MonoBehaviour
 		newobject.name = "Hint";
 		// Texture path is built from the loaded scene index, so each level needs its own Hints
 		// entry.
-		newobject.GetComponent<GUITexture>().texture = Resources.Load(RuntimeServices.op_Addition("Hints/Hint", Application.loadedLevel)) as Texture;
+		newobject.GetComponent<GUITexture>().texture = Resources.Load("Hints/Hint" + Application.loadedLevel) as Texture;
 		}
 	}
 	

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -15,7 +14,7 @@ public class NumberChanger : MonoBehaviour
     {
         // The digit images "Numbers/0" to "Numbers/9" under a Resources folder.
         for (int n = 0; n < 10; n++)
-            numbers[n] = Resources.Load(RuntimeServices.op_Addition("Numbers/", n)) as Texture;
+            numbers[n] = Resources.Load("Numbers/" + n) as Texture;
         myRenderer = GetComponent<Renderer>();
     }
 

@@ -1,7 +1,6 @@
 // UnityScript -> C# Conversion
 
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -26,17 +25,17 @@ public class NumberChangeronGUI : MonoBehaviour
     {
         // The digit images are looked up by path, so "Numbers/0" to "Numbers/9" must exist under a
         // Resources folder. A missing one loads as null and that digit draws no image.
-        string i = "Numbers/";
-        number0 = (object)Resources.Load(RuntimeServices.op_Addition(i, "0")) as Texture;
-        number1 = (object)Resources.Load(RuntimeServices.op_Addition(i, "1")) as Texture;
-        number2 = (object)Resources.Load(RuntimeServices.op_Addition(i, "2")) as Texture;
-        number3 = (object)Resources.Load(RuntimeServices.op_Addition(i, "3")) as Texture;
-        number4 = (object)Resources.Load(RuntimeServices.op_Addition(i, "4")) as Texture;
-        number5 = (object)Resources.Load(RuntimeServices.op_Addition(i, "5")) as Texture;
-        number6 = (object)Resources.Load(RuntimeServices.op_Addition(i, "6")) as Texture;
-        number7 = (object)Resources.Load(RuntimeServices.op_Addition(i, "7")) as Texture;
-        number8 = (object)Resources.Load(RuntimeServices.op_Addition(i, "8")) as Texture;
-        number9 = (object)Resources.Load(RuntimeServices.op_Addition(i, "9")) as Texture;
+        string path = "Numbers/";
+        number0 = Resources.Load(path + "0") as Texture;
+        number1 = Resources.Load(path + "1") as Texture;
+        number2 = Resources.Load(path + "2") as Texture;
+        number3 = Resources.Load(path + "3") as Texture;
+        number4 = Resources.Load(path + "4") as Texture;
+        number5 = Resources.Load(path + "5") as Texture;
+        number6 = Resources.Load(path + "6") as Texture;
+        number7 = Resources.Load(path + "7") as Texture;
+        number8 = Resources.Load(path + "8") as Texture;
+        number9 = Resources.Load(path + "9") as Texture;
         // NumberValue relies on this GUITexture, so the object must carry one.
         myRenderer = GetComponent<GUITexture>();
     }

@@ -1,7 +1,6 @@
 // UnityScript -> C# Conversion
 
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -137,7 +136,7 @@ public class NumbersCTRL : MonoBehaviour
         else if (myTransform.Find("number_10000") != null)
             ((NumberChanger)(object)((Component)myTransform.Find("number_10000")).GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
-            Debug.Log(RuntimeServices.op_Addition("None of numbers in numbers CTRL :", ((UnityEngine.Object)myTransform).name));
+            Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
         // If number is below 1000 here, this place shows 0, not blank. Example: 40723 after the
         // ten-thousands place leaves 723.
         if (number >= 1000 && myTransform.Find("number_1000") != null)
@@ -192,7 +191,7 @@ public class NumbersCTRL : MonoBehaviour
         else if (myTransform.Find("number_1000") != null)
             ((NumberChanger)(object)((Component)myTransform.Find("number_1000")).GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
-            Debug.Log(RuntimeServices.op_Addition("None of numbers in numbers CTRL :", ((UnityEngine.Object)myTransform).name));
+            Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
         if (number >= 100 && myTransform.Find("number_100") != null)
         {
             NumberChanger q = (object)(NumberChanger)(object)((Component)myTransform.Find("number_100")).GetComponent(typeof(NumberChanger)) as NumberChanger;
@@ -245,7 +244,7 @@ public class NumbersCTRL : MonoBehaviour
         else if (myTransform.Find("number_100") != null)
             ((NumberChanger)(object)((Component)myTransform.Find("number_100")).GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
-            Debug.Log(RuntimeServices.op_Addition("None of numbers in numbers CTRL :", ((UnityEngine.Object)myTransform).name));
+            Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
         if (number >= 10 && myTransform.Find("number_10") != null)
         {
             NumberChanger r = (object)(NumberChanger)(object)((Component)myTransform.Find("number_10")).GetComponent(typeof(NumberChanger)) as NumberChanger;
@@ -298,7 +297,7 @@ public class NumbersCTRL : MonoBehaviour
         else if (myTransform.Find("number_10") != null)
             ((NumberChanger)(object)((Component)myTransform.Find("number_10")).GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
-            Debug.Log(RuntimeServices.op_Addition("None of numbers in numbers CTRL :", ((UnityEngine.Object)myTransform).name));
+            Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
         // Zero and negative scores end up on this branch at every place, so every digit shows 0.
         if (number >= 1 && myTransform.Find("number_1") != null)
         {
@@ -352,7 +351,7 @@ public class NumbersCTRL : MonoBehaviour
         else if (myTransform.Find("number_1") != null)
             ((NumberChanger)(object)((Component)myTransform.Find("number_1")).GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
-            Debug.Log(RuntimeServices.op_Addition("None of numbers in numbers CTRL :", ((UnityEngine.Object)myTransform).name));
+            Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
     }
 
     public virtual void Main()

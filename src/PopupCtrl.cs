@@ -1,7 +1,6 @@
 // UnityScript -> C# Conversion
 
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -93,9 +92,9 @@ public class popUpCreator : MonoBehaviour
             // myGameObject must already be set by popUp.Start, or this throws.
             myGameObject.GetComponent<Animation>().Play();
             ((popUpTextCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpTextCTRL))).setNewTexture(
-            Resources.Load(RuntimeServices.op_Addition("Popup/AchievementTextures/PNG/Achievement", (object)lista[0])) as Texture);
+            Resources.Load("Popup/AchievementTextures/PNG/Achievement" + lista[0]) as Texture);
             ((popUpIconCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpIconCTRL))).setNewIcon(
-            Resources.Load(RuntimeServices.op_Addition("Popup/AchievementTextures/Icons/Icon", (object)listaIcon[0])) as Texture);
+            Resources.Load("Popup/AchievementTextures/Icons/Icon" + listaIcon[0]) as Texture);
             // Both lists are removed at the same index so text and icon stay paired.
             lista.RemoveAt(0);
             listaIcon.RemoveAt(0);
@@ -215,7 +214,7 @@ public class popUpBonusCreator : MonoBehaviour
                 myGameObject.GetComponent<Animation>().Stop();
             }
             myGameObject.GetComponent<Animation>().Play();
-            ((popUpBonusCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpBonusCTRL))).setNewTexture(RuntimeServices.UnboxInt32((object)lista[0]));
+            ((popUpBonusCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpBonusCTRL))).setNewTexture((int)lista[0]);
             lista.RemoveAt(0);
         }
         else

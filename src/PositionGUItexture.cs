@@ -1,7 +1,6 @@
 // UnityScript -> C# Conversion
 
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]

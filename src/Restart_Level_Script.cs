@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Restart_Level_Script : MonoBehaviour
@@ -20,7 +19,7 @@ public class Restart_Level_Script : MonoBehaviour
 		// A random clip from Resources/Sounds is played as the click sound; an empty folder makes
 		// the index lookup throw.
 		buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(AudioClip));
-		GetComponent<AudioSource>().clip = (AudioClip) RuntimeServices.Coerce(buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)], typeof(AudioClip));
+		GetComponent<AudioSource>().clip = (AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 		GetComponent<AudioSource>().Play();
 		
 		// Reloading the scene right away can cut the click sound off.

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -35,11 +34,7 @@ public class Return_To_Menu : MonoBehaviour
         AudioSource audio = this.GetComponent<AudioSource>();
         // Picks a random clip from Resources/Sounds; if that folder holds no clips, Range(0, 0)
         // returns 0 and indexing the empty array throws.
-        object clip = buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
-        // LoadAll returns plain objects, so a non-AudioClip is coerced through the Boo runtime
-        // before the cast.
-        if (!(clip is AudioClip)) clip = RuntimeServices.Coerce(clip, typeof(AudioClip));
-        audio.clip = (AudioClip)clip;
+        audio.clip = (AudioClip)buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
         this.GetComponent<AudioSource>().Play();
         // LoadLevel replaces the scene right away, so the clip just started may be cut off.
         Application.LoadLevel("menu");

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Observer that grants one-time base-time bonuses as the game-start count crosses 1, 10, 20, 30,
