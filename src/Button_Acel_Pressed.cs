@@ -49,7 +49,7 @@ public class Button_Acel_Pressed : UnityEngine.MonoBehaviour
 			// All clips under Sounds are loaded on each press and one is picked at random; Range
 			// over ints excludes the top, so the index stays in bounds, but an empty folder
 			// throws.
-			buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
+			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
 			UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
 			component.clip = (UnityEngine.AudioClip)buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			GetComponent<UnityEngine.AudioSource>().Play();

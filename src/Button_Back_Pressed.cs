@@ -54,7 +54,7 @@ public class Button_Back_Pressed : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
+		buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
 		UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
 		component.clip = (UnityEngine.AudioClip)buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 		GetComponent<UnityEngine.AudioSource>().Play();

@@ -20,7 +20,7 @@ public class Button_Fingers_Pressed : UnityEngine.MonoBehaviour
 	{
 		// The stored preference is forced to finger control on every start, whatever was saved
 		// before.
-		UnityEngine.PlayerPrefs.SetInt("controlType", (int)1);
+		UnityEngine.PlayerPrefs.SetInt("controlType", 1);
 		base.gameObject.AddComponent<UnityEngine.AudioSource>();
 		this.pressed = UnityEngine.Resources.Load("ipad_horiz_pressed") as UnityEngine.Texture;
 		this.plain = UnityEngine.Resources.Load("ipad_horiz") as UnityEngine.Texture;
@@ -47,7 +47,7 @@ public class Button_Fingers_Pressed : UnityEngine.MonoBehaviour
 		if (state)
 		{
 			((Controller_script)UnityEngine.GameObject.Find("Controller").GetComponent(typeof(Controller_script))).controlType = 1;
-			buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
+			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
 			UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
 			component.clip = (UnityEngine.AudioClip)buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			GetComponent<UnityEngine.AudioSource>().Play();
@@ -55,7 +55,7 @@ public class Button_Fingers_Pressed : UnityEngine.MonoBehaviour
 			((Button_Acel_Pressed)UnityEngine.GameObject.Find("Button_Acel").GetComponent(typeof(Button_Acel_Pressed))).resetMe();
 			// Only the finger choice is saved here; the tilt button changes the controller value
 			// alone.
-			UnityEngine.PlayerPrefs.SetInt("controlType", (int)1);
+			UnityEngine.PlayerPrefs.SetInt("controlType", 1);
 		}
 	}
 

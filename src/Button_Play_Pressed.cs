@@ -39,7 +39,7 @@ public class Button_Play_Pressed : UnityEngine.MonoBehaviour
 	{
 		if (state)
 		{
-			buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
+			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
 			UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
 			component.clip = (UnityEngine.AudioClip)buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			GetComponent<UnityEngine.AudioSource>().Play();

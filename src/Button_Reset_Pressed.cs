@@ -20,7 +20,7 @@ public class Button_Reset_Pressed : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		(this as UnityEngine.Component).gameObject.AddComponent<UnityEngine.AudioSource>();
+		gameObject.AddComponent<UnityEngine.AudioSource>();
 		// The field named plain holds the pressed picture and the field named pressed holds the
 		// normal one, so each field carries the other's look.
 		plain = UnityEngine.Resources.Load("Button_Reset_Pressed") as UnityEngine.Texture;
@@ -29,13 +29,13 @@ public class Button_Reset_Pressed : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		state = true;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		state = false;
 	}
 
@@ -48,12 +48,12 @@ public class Button_Reset_Pressed : UnityEngine.MonoBehaviour
 			// Every clip under Resources/Sounds is loaded again on each release; if the folder is
 			// empty, the index below has nothing to pick.
 			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof( UnityEngine.AudioClip ));
-			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
+			UnityEngine.AudioSource source = GetComponent<UnityEngine.AudioSource>();
 			// Range with int arguments excludes the upper bound, so with 4 clips the index is 0 to
 			// 3.
 			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
-			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
-			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			GetComponent<UnityEngine.AudioSource>().Play();
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		}
 	}
 }

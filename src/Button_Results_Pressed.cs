@@ -19,7 +19,7 @@ public class Button_Results_Pressed : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		(this as UnityEngine.Component).gameObject.AddComponent<UnityEngine.AudioSource>();
+		gameObject.AddComponent<UnityEngine.AudioSource>();
 		// The field named plain gets the pressed picture and the field named pressed gets the
 		// normal one.
 		plain = UnityEngine.Resources.Load("Button_Results_Pressed") as UnityEngine.Texture;
@@ -28,13 +28,13 @@ public class Button_Results_Pressed : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		state = true;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		state = false;
 	}
 
@@ -46,12 +46,12 @@ public class Button_Results_Pressed : UnityEngine.MonoBehaviour
 			// The clip list is reloaded on every valid release and may be empty if the Sounds
 			// folder holds no clips.
 			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof( UnityEngine.AudioClip ));
-			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
+			UnityEngine.AudioSource source = GetComponent<UnityEngine.AudioSource>();
 			// The int overload of Range never returns the array length, so the index stays in
 			// bounds whenever there is at least one clip.
 			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
-			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
-			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			GetComponent<UnityEngine.AudioSource>().Play();
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		}
 	}
 }

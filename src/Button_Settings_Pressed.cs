@@ -19,7 +19,7 @@ public class Button_Settings_Pressed : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		(this as UnityEngine.Component).gameObject.AddComponent<UnityEngine.AudioSource>();
+		gameObject.AddComponent<UnityEngine.AudioSource>();
 		// Names are crossed: the field named plain holds the pressed picture, the field named
 		// pressed holds the normal one.
 		plain = UnityEngine.Resources.Load("Button_Settings_Pressed") as UnityEngine.Texture;
@@ -28,13 +28,13 @@ public class Button_Settings_Pressed : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		state = true;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		state = false;
 	}
 
@@ -46,12 +46,12 @@ public class Button_Settings_Pressed : UnityEngine.MonoBehaviour
 		{
 			// Resources/Sounds is reloaded on each click and may hold no clips.
 			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof( UnityEngine.AudioClip ));
-			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
+			UnityEngine.AudioSource source = GetComponent<UnityEngine.AudioSource>();
 			// The upper bound of the int Range is exclusive, so with 3 clips the index is 0, 1 or
 			// 2.
 			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
-			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
-			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			GetComponent<UnityEngine.AudioSource>().Play();
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		}
 	}
 }

@@ -19,7 +19,7 @@ public class Button_Yes_Pressed : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		(this as UnityEngine.Component).gameObject.AddComponent<UnityEngine.AudioSource>();
+		gameObject.AddComponent<UnityEngine.AudioSource>();
 		// Both states use the same picture, so this button never changes look.
 		plain = UnityEngine.Resources.Load("yes") as UnityEngine.Texture;
 		pressed = UnityEngine.Resources.Load("yes") as UnityEngine.Texture;
@@ -27,13 +27,13 @@ public class Button_Yes_Pressed : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		state = true;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		state = false;
 	}
 
@@ -47,12 +47,12 @@ public class Button_Yes_Pressed : UnityEngine.MonoBehaviour
 			Controller_script controller = ((Controller_script) UnityEngine.GameObject.Find("Controller").GetComponent(typeof( Controller_script )));
 			controller.clearStats();
 			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof( UnityEngine.AudioClip ));
-			UnityEngine.AudioSource source = (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>();
+			UnityEngine.AudioSource source = GetComponent<UnityEngine.AudioSource>();
 			// The int overload of Range never returns the length, so the index is in range
 			// whenever any clip exists.
 			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
-			(this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().Play();
-			(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			GetComponent<UnityEngine.AudioSource>().Play();
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		}
 	}
 }

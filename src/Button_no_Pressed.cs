@@ -40,7 +40,7 @@ public class Button_no_Pressed : UnityEngine.MonoBehaviour
 		// the object.
 		if (state)
 		{
-			buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
+			buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof(UnityEngine.AudioClip));
 			UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
 			component.clip = (UnityEngine.AudioClip)buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			GetComponent<UnityEngine.AudioSource>().Play();

@@ -25,6 +25,6 @@ public class Camera_move : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		(this as UnityEngine.Component).transform.position = UnityEngine.Vector3.Lerp((this as UnityEngine.Component).transform.position, new UnityEngine.Vector3(x_position, 4.8f, z_position), speed * UnityEngine.Time.deltaTime);
+		transform.position = UnityEngine.Vector3.Lerp(transform.position, new UnityEngine.Vector3(x_position, 4.8f, z_position), speed * UnityEngine.Time.deltaTime);
 	}
 }

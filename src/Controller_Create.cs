@@ -20,7 +20,7 @@ public class Controller_Create : UnityEngine.MonoBehaviour
 			// The copy is renamed because Instantiate adds a suffix to the name, and every later
 			// lookup finds it by the name Controller.
 			nowy = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Controller_Prefab")) as UnityEngine.GameObject;
-			(nowy as UnityEngine.Object).name = "Controller";
+			nowy.name = "Controller";
 		}
 		else ((Controller_script) UnityEngine.GameObject.Find("Controller").GetComponent(typeof( Controller_script ))).Starter();
 		((Music_Icon) UnityEngine.GameObject.Find("Music_Icon").GetComponent(typeof( Music_Icon ))).Starter();

@@ -115,7 +115,7 @@ public class Controller_script : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		// Achievements must exist before loadResults, because loadResults writes into them.
-		achievements = new Achievements((Controller_script) this);
+		achievements = new Achievements(this);
 		this.coinsAchievement = new CoinsAchievement(achievements);
 		this.metersAchievement = new MetersAchievement(achievements);
 		this.startGameAchievement = new StartGameAchievement(achievements);
@@ -167,7 +167,7 @@ public class Controller_script : UnityEngine.MonoBehaviour
 
 	public virtual void SaveResults()
 	{
-		UnityEngine.Debug.Log((object) "Writing Data!");
+		UnityEngine.Debug.Log("Writing Data!");
 		// Every key is wiped before rewriting, so any key not written below is lost on each save.
 		UnityEngine.PlayerPrefs.DeleteAll();
 		UnityEngine.PlayerPrefs.SetFloat("StatisticglobalMeters", StatisticglobalMeters);

@@ -23,7 +23,7 @@ public class GameController : MonoBehaviour
 	NumbersCTRLonGUI  guiActualCoinsAchi;	
 	public GameController()
 	{
-		maxHealth = (float) 1;	
+		maxHealth = 1;	
 		waitframe = 10;
 		// Every 50 coins in a run triggers a bonus; the threshold then moves up by 50.
 		tempCoins = 50;

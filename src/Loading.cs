@@ -61,37 +61,37 @@ public class Loading : UnityEngine.MonoBehaviour
 		// loads.
 		switch (i) {
 			case 1:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex1;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex1;
 				break;
 			case 2:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex2;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex2;
 				break;
 			case 3:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex3;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex3;
 				break;
 			case 4:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex4;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex4;
 				break;
 			case 5:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex5;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex5;
 				break;
 			case 6:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex6;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex6;
 				break;
 			case 7:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex7;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex7;
 				break;
 			case 8:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex8;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex8;
 				break;
 			case 9:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex9;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex9;
 				break;
 			case 10:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex10;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex10;
 				break;
 			case 11:
-				(this as UnityEngine.Component).GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex11;
+				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex11;
 				// Update keeps running while loadValue is 11, so this load request repeats every
 				// frame until the scene changes.
 				UnityEngine.Application.LoadLevel("game");

@@ -30,7 +30,7 @@ public class NumbersCTRL : MonoBehaviour
         {
             // The child must carry a NumberChanger, otherwise this cast yields null and the digit
             // call throws.
-            NumberChanger i = (object)(NumberChanger)(object)((Component)myTransform.Find("number_100000")).GetComponent(typeof(NumberChanger)) as NumberChanger;
+            NumberChanger i = (NumberChanger)myTransform.Find("number_100000").GetComponent(typeof(NumberChanger));
             // Float division is exact for int scores below 2^24. Above 999999 one subtraction of
             // 900000 still leaves at least 100000, so the lower places also reach 9.
             if (number / 100000f >= 9)
@@ -80,13 +80,13 @@ public class NumbersCTRL : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_100000") != null)
-            ((NumberChanger)(object)((Component)myTransform.Find("number_100000")).GetComponent(typeof(NumberChanger))).NumberValue(0);
+            ((NumberChanger)myTransform.Find("number_100000").GetComponent(typeof(NumberChanger))).NumberValue(0);
         // From this place down, a missing child is logged instead of skipped. The place's value
         // then stays in number and spills into the lower digits: 5000 with no "number_1000" child
         // shows 500 worth of nines in the hundreds place, that is 9, and so on.
         if (number >= 10000 && myTransform.Find("number_10000") != null)
         {
-            NumberChanger k = (object)(NumberChanger)(object)((Component)myTransform.Find("number_10000")).GetComponent(typeof(NumberChanger)) as NumberChanger;
+            NumberChanger k = (NumberChanger)myTransform.Find("number_10000").GetComponent(typeof(NumberChanger));
             if (number / 10000f >= 9)
             {
                 k.NumberValue(9);
@@ -134,14 +134,14 @@ public class NumbersCTRL : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_10000") != null)
-            ((NumberChanger)(object)((Component)myTransform.Find("number_10000")).GetComponent(typeof(NumberChanger))).NumberValue(0);
+            ((NumberChanger)myTransform.Find("number_10000").GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
             Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
         // If number is below 1000 here, this place shows 0, not blank. Example: 40723 after the
         // ten-thousands place leaves 723.
         if (number >= 1000 && myTransform.Find("number_1000") != null)
         {
-            NumberChanger p = (object)(NumberChanger)(object)((Component)myTransform.Find("number_1000")).GetComponent(typeof(NumberChanger)) as NumberChanger;
+            NumberChanger p = (NumberChanger)myTransform.Find("number_1000").GetComponent(typeof(NumberChanger));
             if (number / 1000f >= 9)
             {
                 p.NumberValue(9);
@@ -189,12 +189,12 @@ public class NumbersCTRL : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_1000") != null)
-            ((NumberChanger)(object)((Component)myTransform.Find("number_1000")).GetComponent(typeof(NumberChanger))).NumberValue(0);
+            ((NumberChanger)myTransform.Find("number_1000").GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
             Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
         if (number >= 100 && myTransform.Find("number_100") != null)
         {
-            NumberChanger q = (object)(NumberChanger)(object)((Component)myTransform.Find("number_100")).GetComponent(typeof(NumberChanger)) as NumberChanger;
+            NumberChanger q = (NumberChanger)myTransform.Find("number_100").GetComponent(typeof(NumberChanger));
             if (number / 100f >= 9)
             {
                 q.NumberValue(9);
@@ -242,12 +242,12 @@ public class NumbersCTRL : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_100") != null)
-            ((NumberChanger)(object)((Component)myTransform.Find("number_100")).GetComponent(typeof(NumberChanger))).NumberValue(0);
+            ((NumberChanger)myTransform.Find("number_100").GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
             Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
         if (number >= 10 && myTransform.Find("number_10") != null)
         {
-            NumberChanger r = (object)(NumberChanger)(object)((Component)myTransform.Find("number_10")).GetComponent(typeof(NumberChanger)) as NumberChanger;
+            NumberChanger r = (NumberChanger)myTransform.Find("number_10").GetComponent(typeof(NumberChanger));
             if (number / 10f >= 9)
             {
                 r.NumberValue(9);
@@ -295,13 +295,13 @@ public class NumbersCTRL : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_10") != null)
-            ((NumberChanger)(object)((Component)myTransform.Find("number_10")).GetComponent(typeof(NumberChanger))).NumberValue(0);
+            ((NumberChanger)myTransform.Find("number_10").GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
             Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
         // Zero and negative scores end up on this branch at every place, so every digit shows 0.
         if (number >= 1 && myTransform.Find("number_1") != null)
         {
-            NumberChanger s = (object)(NumberChanger)(object)((Component)myTransform.Find("number_1")).GetComponent(typeof(NumberChanger)) as NumberChanger;
+            NumberChanger s = (NumberChanger)myTransform.Find("number_1").GetComponent(typeof(NumberChanger));
             if (number / 1f >= 9)
             {
                 s.NumberValue(9);
@@ -349,7 +349,7 @@ public class NumbersCTRL : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_1") != null)
-            ((NumberChanger)(object)((Component)myTransform.Find("number_1")).GetComponent(typeof(NumberChanger))).NumberValue(0);
+            ((NumberChanger)myTransform.Find("number_1").GetComponent(typeof(NumberChanger))).NumberValue(0);
         else
             Debug.Log("None of numbers in numbers CTRL :" + myTransform.name);
     }

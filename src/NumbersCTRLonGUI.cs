@@ -28,7 +28,7 @@ public class NumbersCTRLonGUI : MonoBehaviour
         {
             // Each "number_*" child needs a NumberChangeronGUI, or the cast is null and
             // NumberValue throws.
-            NumberChangeronGUI i = (object)(NumberChangeronGUI)(object)((Component)myTransform.Find("number_100000")).GetComponent(typeof(NumberChangeronGUI)) as NumberChangeronGUI;
+            NumberChangeronGUI i = (NumberChangeronGUI)myTransform.Find("number_100000").GetComponent(typeof(NumberChangeronGUI));
             // The place's digit is found by testing from 9 downward, so the first threshold met
             // wins. Example: 372000 / 100000 = 3.72, which shows 3 and leaves 72000.
             if (number / 100000f >= 9)
@@ -78,10 +78,10 @@ public class NumbersCTRLonGUI : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_100000") != null)
-            ((NumberChangeronGUI)(object)((Component)myTransform.Find("number_100000")).GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
+            ((NumberChangeronGUI)myTransform.Find("number_100000").GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
         if (number >= 10000 && myTransform.Find("number_10000") != null)
         {
-            NumberChangeronGUI k = (object)(NumberChangeronGUI)(object)((Component)myTransform.Find("number_10000")).GetComponent(typeof(NumberChangeronGUI)) as NumberChangeronGUI;
+            NumberChangeronGUI k = (NumberChangeronGUI)myTransform.Find("number_10000").GetComponent(typeof(NumberChangeronGUI));
             if (number / 10000f >= 9)
             {
                 k.NumberValue(9);
@@ -129,10 +129,10 @@ public class NumbersCTRLonGUI : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_10000") != null)
-            ((NumberChangeronGUI)(object)((Component)myTransform.Find("number_10000")).GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
+            ((NumberChangeronGUI)myTransform.Find("number_10000").GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
         if (number >= 1000 && myTransform.Find("number_1000") != null)
         {
-            NumberChangeronGUI p = (object)(NumberChangeronGUI)(object)((Component)myTransform.Find("number_1000")).GetComponent(typeof(NumberChangeronGUI)) as NumberChangeronGUI;
+            NumberChangeronGUI p = (NumberChangeronGUI)myTransform.Find("number_1000").GetComponent(typeof(NumberChangeronGUI));
             if (number / 1000f >= 9)
             {
                 p.NumberValue(9);
@@ -180,10 +180,10 @@ public class NumbersCTRLonGUI : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_1000") != null)
-            ((NumberChangeronGUI)(object)((Component)myTransform.Find("number_1000")).GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
+            ((NumberChangeronGUI)myTransform.Find("number_1000").GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
         if (number >= 100 && myTransform.Find("number_100") != null)
         {
-            NumberChangeronGUI q = (object)(NumberChangeronGUI)(object)((Component)myTransform.Find("number_100")).GetComponent(typeof(NumberChangeronGUI)) as NumberChangeronGUI;
+            NumberChangeronGUI q = (NumberChangeronGUI)myTransform.Find("number_100").GetComponent(typeof(NumberChangeronGUI));
             if (number / 100f >= 9)
             {
                 q.NumberValue(9);
@@ -231,10 +231,10 @@ public class NumbersCTRLonGUI : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_100") != null)
-            ((NumberChangeronGUI)(object)((Component)myTransform.Find("number_100")).GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
+            ((NumberChangeronGUI)myTransform.Find("number_100").GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
         if (number >= 10 && myTransform.Find("number_10") != null)
         {
-            NumberChangeronGUI r = (object)(NumberChangeronGUI)(object)((Component)myTransform.Find("number_10")).GetComponent(typeof(NumberChangeronGUI)) as NumberChangeronGUI;
+            NumberChangeronGUI r = (NumberChangeronGUI)myTransform.Find("number_10").GetComponent(typeof(NumberChangeronGUI));
             if (number / 10f >= 9)
             {
                 r.NumberValue(9);
@@ -282,11 +282,11 @@ public class NumbersCTRLonGUI : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_10") != null)
-            ((NumberChangeronGUI)(object)((Component)myTransform.Find("number_10")).GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
+            ((NumberChangeronGUI)myTransform.Find("number_10").GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
         // A remaining number of 0, or a negative input, shows 0 here.
         if (number >= 1 && myTransform.Find("number_1") != null)
         {
-            NumberChangeronGUI s = (object)(NumberChangeronGUI)(object)((Component)myTransform.Find("number_1")).GetComponent(typeof(NumberChangeronGUI)) as NumberChangeronGUI;
+            NumberChangeronGUI s = (NumberChangeronGUI)myTransform.Find("number_1").GetComponent(typeof(NumberChangeronGUI));
             if (number / 1f >= 9)
             {
                 s.NumberValue(9);
@@ -334,7 +334,7 @@ public class NumbersCTRLonGUI : MonoBehaviour
             }
         }
         else if (myTransform.Find("number_1") != null)
-            ((NumberChangeronGUI)(object)((Component)myTransform.Find("number_1")).GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
+            ((NumberChangeronGUI)myTransform.Find("number_1").GetComponent(typeof(NumberChangeronGUI))).NumberValue(0);
     }
 
     public virtual void Main()

@@ -21,14 +21,14 @@ public class popUp : MonoBehaviour
     public virtual void Start()
     {
         myTransform = transform;
-        ((popUpCreator)(object)GameObject.Find("Controller").GetComponent(typeof(popUpCreator))).myGameObject = gameObject;
+        ((popUpCreator)GameObject.Find("Controller").GetComponent(typeof(popUpCreator))).myGameObject = gameObject;
     }
 
     public virtual void killMe()
     {
         // Parks the popup far below view instead of destroying it, so the creator can keep reusing
         // it.
-        transform.position = new Vector3((float)1.698575, (float)-100, (float)320.3843);
+        transform.position = new Vector3(1.698575f, -100, 320.3843f);
     }
 
     /// <summary>
@@ -37,7 +37,7 @@ public class popUp : MonoBehaviour
     /// </summary>
     public virtual void next()
     {
-        ((popUpCreator)(object)GameObject.Find("Controller").GetComponent(typeof(popUpCreator))).next();
+        ((popUpCreator)GameObject.Find("Controller").GetComponent(typeof(popUpCreator))).next();
     }
 
     public virtual void Main()
@@ -91,9 +91,9 @@ public class popUpCreator : MonoBehaviour
             }
             // myGameObject must already be set by popUp.Start, or this throws.
             myGameObject.GetComponent<Animation>().Play();
-            ((popUpTextCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpTextCTRL))).setNewTexture(
+            ((popUpTextCTRL)myGameObject.GetComponentInChildren(typeof(popUpTextCTRL))).setNewTexture(
             Resources.Load("Popup/AchievementTextures/PNG/Achievement" + lista[0]) as Texture);
-            ((popUpIconCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpIconCTRL))).setNewIcon(
+            ((popUpIconCTRL)myGameObject.GetComponentInChildren(typeof(popUpIconCTRL))).setNewIcon(
             Resources.Load("Popup/AchievementTextures/Icons/Icon" + listaIcon[0]) as Texture);
             // Both lists are removed at the same index so text and icon stay paired.
             lista.RemoveAt(0);
@@ -166,12 +166,12 @@ public class popUpBonus : MonoBehaviour
     public virtual void Start()
     {
         myTransform = transform;
-        ((popUpBonusCreator)(object)GameObject.Find("Controller").GetComponent(typeof(popUpBonusCreator))).myGameObject = gameObject;
+        ((popUpBonusCreator)GameObject.Find("Controller").GetComponent(typeof(popUpBonusCreator))).myGameObject = gameObject;
     }
 
     public virtual void next()
     {
-        ((popUpBonusCreator)(object)GameObject.Find("Controller").GetComponent(typeof(popUpBonusCreator))).next();
+        ((popUpBonusCreator)GameObject.Find("Controller").GetComponent(typeof(popUpBonusCreator))).next();
     }
 
     public virtual void Main()
@@ -214,7 +214,7 @@ public class popUpBonusCreator : MonoBehaviour
                 myGameObject.GetComponent<Animation>().Stop();
             }
             myGameObject.GetComponent<Animation>().Play();
-            ((popUpBonusCTRL)(object)myGameObject.GetComponentInChildren(typeof(popUpBonusCTRL))).setNewTexture((int)lista[0]);
+            ((popUpBonusCTRL)myGameObject.GetComponentInChildren(typeof(popUpBonusCTRL))).setNewTexture((int)lista[0]);
             lista.RemoveAt(0);
         }
         else

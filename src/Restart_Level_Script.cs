@@ -18,7 +18,7 @@ public class Restart_Level_Script : MonoBehaviour
 		Time.timeScale = 1;
 		// A random clip from Resources/Sounds is played as the click sound; an empty folder makes
 		// the index lookup throw.
-		buttonsounds = (object[])UnityEngine.Resources.LoadAll("Sounds", typeof(AudioClip));
+		buttonsounds = UnityEngine.Resources.LoadAll("Sounds", typeof(AudioClip));
 		GetComponent<AudioSource>().clip = (AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 		GetComponent<AudioSource>().Play();
 		

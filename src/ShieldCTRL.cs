@@ -40,8 +40,8 @@ public class ShieldCTRL : MonoBehaviour
         k.z = q = i;
         Vector3 r;
         myTransform.parent.position = r = k;
-        ((PlayerShieldCTRL)(object)GameObject.Find("Player").GetComponentInChildren(typeof(PlayerShieldCTRL))).setShield();
-        ((Controller_script)(object)GameObject.Find("Controller").GetComponent(typeof(Controller_script))).shieldCounter = ((Controller_script)(object)GameObject.Find("Controller").GetComponent(typeof(Controller_script))).shieldCounter + 1;
+        ((PlayerShieldCTRL)GameObject.Find("Player").GetComponentInChildren(typeof(PlayerShieldCTRL))).setShield();
+        ((Controller_script)GameObject.Find("Controller").GetComponent(typeof(Controller_script))).shieldCounter = ((Controller_script)GameObject.Find("Controller").GetComponent(typeof(Controller_script))).shieldCounter + 1;
     }
 
     public virtual void Main()
@@ -62,9 +62,9 @@ public class RunHisAssOver : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter()
     {
-        if(!((PlayerShieldCTRL)(object)GameObject.Find("Player").GetComponentInChildren(typeof(PlayerShieldCTRL))).isSetted())
+        if(!((PlayerShieldCTRL)GameObject.Find("Player").GetComponentInChildren(typeof(PlayerShieldCTRL))).isSetted())
         {
-            ((HealthPlayer)(object)GameObject.Find("Player").GetComponent(typeof(HealthPlayer))).health = -1.0f;
+            ((HealthPlayer)GameObject.Find("Player").GetComponent(typeof(HealthPlayer))).health = -1.0f;
         }
     }
 
