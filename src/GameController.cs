@@ -45,8 +45,7 @@ public virtual  void  Start ()
 		if(GameObject.Find("Controller") != null){
 			mainController =  GameObject.Find("Controller").GetComponent(typeof(Controller_script)) as Controller_script;
 		}else{
-		GameObject prefab = null;
-		prefab = Instantiate (Resources.Load ("Controller_Prefab")) as GameObject;
+		GameObject prefab = Instantiate (Resources.Load ("Controller_Prefab")) as GameObject;
         prefab.name = "Controller";
 		
 		mainController =  GameObject.Find("Controller").GetComponent(typeof(Controller_script)) as Controller_script;
@@ -76,14 +75,12 @@ public virtual  void  Start ()
 		
 		// With no prior record the record line is parked at z = -15, behind the start.
 		if (lastBestResultMeters > 0){
-				float tmp = mainController.bestPositionZ;
 				Vector3 objectPositionStart = GameObject.Find("RecordLinePref").transform.position;
-				objectPositionStart.z = tmp;
+				objectPositionStart.z = mainController.bestPositionZ;
 				GameObject.Find("RecordLinePref").transform.position = objectPositionStart;	
 		}else{
-				int tmp = -15;
 				Vector3 objectPositionStart = GameObject.Find("RecordLinePref").transform.position;
-				objectPositionStart.z = tmp;
+				objectPositionStart.z = -15;
 				GameObject.Find("RecordLinePref").transform.position = objectPositionStart;		
 		}
 		

@@ -56,10 +56,9 @@ public class Loading : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		int i = loadValue;
 		// Values above 11 match no case, so the last picture stays on screen while the game scene
 		// loads.
-		switch (i) {
+		switch (loadValue) {
 			case 1:
 				GetComponent<UnityEngine.Renderer>().material.mainTexture = LoadTex1;
 				break;

@@ -253,9 +253,8 @@ public class popUpBonusCTRL : MonoBehaviour
     /// Only 1 and 2 change the texture; any other value keeps the previous one. The textures load
     /// in Start, so a call before Start assigns null.
     /// </summary>
-    public virtual void setNewTexture(int i)
+    public virtual void setNewTexture(int bonusType)
     {
-        int bonusType = i;
         if(bonusType == 1)
         {
             GetComponent<Renderer>().material.mainTexture = bonusMetersTexture;

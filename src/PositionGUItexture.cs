@@ -30,37 +30,19 @@ public class PositionGUItexture : MonoBehaviour
         GetComponent<GUITexture>().enabled = true;
         // Height follows screen height and width follows screen width. At 1920x1080 with 0.15
         // each, the texture is 288 by 162 pixels, so it is square only on a square screen.
-        float i = (float)Screen.height * sizeY;
-        Rect k = GetComponent<GUITexture>().pixelInset;
-        float p;
-        Rect q;
-        float r;
-        Vector3 s;
-        float t;
-        Vector3 u;
-        float v;
-        Rect w;
-        k.height = v = i;
-        GetComponent<GUITexture>().pixelInset = w = k;
-        p = (float)Screen.width * sizeX;
-        q = GetComponent<GUITexture>().pixelInset;
-        float x;
-        q.width = x = p;
-        Rect y;
-        GetComponent<GUITexture>().pixelInset = y = q;
+        Rect inset = GetComponent<GUITexture>().pixelInset;
+        inset.height = Screen.height * sizeY;
+        GetComponent<GUITexture>().pixelInset = inset;
+        inset = GetComponent<GUITexture>().pixelInset;
+        inset.width = Screen.width * sizeX;
+        GetComponent<GUITexture>().pixelInset = inset;
         // Only x and y are replaced; z keeps the value set in the scene.
-        r = positionY;
-        s = transform.position;
-        float z;
-        s.y = z = r;
-        Vector3 aa;
-        transform.position = aa = s;
-        t = positionX;
-        u = transform.position;
-        float ab;
-        u.x = ab = t;
-        Vector3 ac;
-        transform.position = ac = u;
+        Vector3 position = transform.position;
+        position.y = positionY;
+        transform.position = position;
+        position = transform.position;
+        position.x = positionX;
+        transform.position = position;
     }
 
     public virtual void Main()

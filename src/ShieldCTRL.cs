@@ -34,12 +34,10 @@ public class ShieldCTRL : MonoBehaviour
     /// </summary>
     public virtual void KillMe()
     {
-        float i = myTransform.parent.position.z - 10;
-        Vector3 k = myTransform.parent.position;
-        float q;
-        k.z = q = i;
-        Vector3 r;
-        myTransform.parent.position = r = k;
+        float newPosZ = myTransform.parent.position.z - 10;
+        Vector3 position = myTransform.parent.position;
+        position.z = newPosZ;
+        myTransform.parent.position = position;
         ((PlayerShieldCTRL)GameObject.Find("Player").GetComponentInChildren(typeof(PlayerShieldCTRL))).setShield();
         ((Controller_script)GameObject.Find("Controller").GetComponent(typeof(Controller_script))).shieldCounter = ((Controller_script)GameObject.Find("Controller").GetComponent(typeof(Controller_script))).shieldCounter + 1;
     }

@@ -45,12 +45,9 @@ public class UpDown : UnityEngine.MonoBehaviour
 			{
 				SupposedY = 0.1f;
 			}
-			float num = SupposedY;
 			UnityEngine.Vector3 localPosition = myTransform.localPosition;
-			float y;
-			localPosition.y = (y = num);
-			UnityEngine.Vector3 vector;
-			myTransform.localPosition = (vector = localPosition);
+			localPosition.y = SupposedY;
+			myTransform.localPosition = localPosition;
 		}
 	}
 
