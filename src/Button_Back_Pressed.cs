@@ -36,16 +36,14 @@ public class Button_Back_Pressed : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		base.gameObject.AddComponent<UnityEngine.AudioSource>();
-		// The fields named plain hold the pressed images and the ones named pressed hold the
-		// normal images, so down shows plain and up or exit shows pressed.
-		this.plaintop = UnityEngine.Resources.Load("Button_Back_Top_Pressed") as UnityEngine.Texture;
-		this.pressedtop = UnityEngine.Resources.Load("Button_Back_Top") as UnityEngine.Texture;
-		this.plainbot = UnityEngine.Resources.Load("Button_Back_Bot_Pressed") as UnityEngine.Texture;
-		this.pressedbot = UnityEngine.Resources.Load("Button_Back_Bot") as UnityEngine.Texture;
-		this.plainright = UnityEngine.Resources.Load("Button_Back_Right_Pressed") as UnityEngine.Texture;
-		this.pressedright = UnityEngine.Resources.Load("Button_Back_Right") as UnityEngine.Texture;
-		this.plainleft = UnityEngine.Resources.Load("Button_Back_Left_Pressed") as UnityEngine.Texture;
-		this.pressedleft = UnityEngine.Resources.Load("Button_Back_Left") as UnityEngine.Texture;
+		this.pressedtop = UnityEngine.Resources.Load("Button_Back_Top_Pressed") as UnityEngine.Texture;
+		this.plaintop = UnityEngine.Resources.Load("Button_Back_Top") as UnityEngine.Texture;
+		this.pressedbot = UnityEngine.Resources.Load("Button_Back_Bot_Pressed") as UnityEngine.Texture;
+		this.plainbot = UnityEngine.Resources.Load("Button_Back_Bot") as UnityEngine.Texture;
+		this.pressedright = UnityEngine.Resources.Load("Button_Back_Right_Pressed") as UnityEngine.Texture;
+		this.plainright = UnityEngine.Resources.Load("Button_Back_Right") as UnityEngine.Texture;
+		this.pressedleft = UnityEngine.Resources.Load("Button_Back_Left_Pressed") as UnityEngine.Texture;
+		this.plainleft = UnityEngine.Resources.Load("Button_Back_Left") as UnityEngine.Texture;
 	}
 
 	/// <summary>
@@ -58,6 +56,26 @@ public class Button_Back_Pressed : UnityEngine.MonoBehaviour
 		UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
 		component.clip = (UnityEngine.AudioClip)buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 		GetComponent<UnityEngine.AudioSource>().Play();
+		if (top)
+		{
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedtop;
+		}
+		if (bot)
+		{
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedbot;
+		}
+		if (right)
+		{
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedright;
+		}
+		if (left)
+		{
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedleft;
+		}
+	}
+
+	public virtual void OnMouseExit()
+	{
 		if (top)
 		{
 			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.plaintop;
@@ -76,43 +94,23 @@ public class Button_Back_Pressed : UnityEngine.MonoBehaviour
 		}
 	}
 
-	public virtual void OnMouseExit()
-	{
-		if (top)
-		{
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedtop;
-		}
-		if (bot)
-		{
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedbot;
-		}
-		if (right)
-		{
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedright;
-		}
-		if (left)
-		{
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedleft;
-		}
-	}
-
 	public virtual void OnMouseUp()
 	{
 		if (top)
 		{
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedtop;
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.plaintop;
 		}
 		if (bot)
 		{
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedbot;
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.plainbot;
 		}
 		if (right)
 		{
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedright;
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.plainright;
 		}
 		if (left)
 		{
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.pressedleft;
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = this.plainleft;
 		}
 	}
 }

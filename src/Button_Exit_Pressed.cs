@@ -25,20 +25,19 @@ public class Button_Exit_Pressed : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		base.gameObject.AddComponent<UnityEngine.AudioSource>();
-		// The names are crossed: plain holds the pressed image and shows while held.
-		this.plain = UnityEngine.Resources.Load("Button_Exit_Pressed") as UnityEngine.Texture;
-		this.pressed = UnityEngine.Resources.Load("Button_Exit") as UnityEngine.Texture;
+		this.pressed = UnityEngine.Resources.Load("Button_Exit_Pressed") as UnityEngine.Texture;
+		this.plain = UnityEngine.Resources.Load("Button_Exit") as UnityEngine.Texture;
 	}
 
 	public virtual void OnMouseDown()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		state = true;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		state = false;
 	}
 
@@ -50,7 +49,7 @@ public class Button_Exit_Pressed : UnityEngine.MonoBehaviour
 			UnityEngine.AudioSource component = GetComponent<UnityEngine.AudioSource>();
 			component.clip = (UnityEngine.AudioClip)buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			GetComponent<UnityEngine.AudioSource>().Play();
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 			// Quit follows Play at once, so the click may be cut off; in the editor Quit does
 			// nothing.
 			UnityEngine.Application.Quit();

@@ -17,21 +17,19 @@ public class Button_Play_Pressed : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		base.gameObject.AddComponent<UnityEngine.AudioSource>();
-		this.plain = UnityEngine.Resources.Load("Button_Play_Pressed") as UnityEngine.Texture;
-		this.pressed = UnityEngine.Resources.Load("Button_Play") as UnityEngine.Texture;
+		this.pressed = UnityEngine.Resources.Load("Button_Play_Pressed") as UnityEngine.Texture;
+		this.plain = UnityEngine.Resources.Load("Button_Play") as UnityEngine.Texture;
 	}
 
 	public virtual void OnMouseDown()
 	{
-		// plain holds the pressed image, so down shows it and exit or release restores the normal
-		// one.
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		state = true;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		state = false;
 	}
 
@@ -45,7 +43,7 @@ public class Button_Play_Pressed : UnityEngine.MonoBehaviour
 			GetComponent<UnityEngine.AudioSource>().Play();
 			((Controller_script)UnityEngine.GameObject.Find("Controller").GetComponent(typeof(Controller_script))).gameStarterCounter = ((Controller_script)UnityEngine.GameObject.Find("Controller").GetComponent(typeof(Controller_script))).gameStarterCounter + 1;
 			((Controller_script)UnityEngine.GameObject.Find("Controller").GetComponent(typeof(Controller_script))).replaceAchievementQty();
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 			((Loading)UnityEngine.GameObject.Find("PleaseWait").GetComponent(typeof(Loading))).enabled = true;
 			UnityEngine.GameObject.Find("PleaseWait").GetComponent<UnityEngine.Renderer>().enabled = true;
 		}

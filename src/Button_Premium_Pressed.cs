@@ -13,23 +13,22 @@ public class Button_Premium_Pressed : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		// The names are crossed: plain holds the pressed image shown while held.
-		this.plain = UnityEngine.Resources.Load("Button_Premium_Pressed") as UnityEngine.Texture;
-		this.pressed = UnityEngine.Resources.Load("Button_Premium") as UnityEngine.Texture;
+		this.pressed = UnityEngine.Resources.Load("Button_Premium_Pressed") as UnityEngine.Texture;
+		this.plain = UnityEngine.Resources.Load("Button_Premium") as UnityEngine.Texture;
 	}
 
 	public virtual void OnMouseDown()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 	}
 
 	public virtual void OnMouseUp()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 	}
 }

@@ -21,21 +21,19 @@ public class Button_Reset_Pressed : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		gameObject.AddComponent<UnityEngine.AudioSource>();
-		// The field named plain holds the pressed picture and the field named pressed holds the
-		// normal one, so each field carries the other's look.
-		plain = UnityEngine.Resources.Load("Button_Reset_Pressed") as UnityEngine.Texture;
-		pressed = UnityEngine.Resources.Load("Button_Reset") as UnityEngine.Texture;
+		pressed = UnityEngine.Resources.Load("Button_Reset_Pressed") as UnityEngine.Texture;
+		plain = UnityEngine.Resources.Load("Button_Reset") as UnityEngine.Texture;
 	}
 
 	public virtual void OnMouseDown()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		state = true;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		state = false;
 	}
 
@@ -53,7 +51,7 @@ public class Button_Reset_Pressed : UnityEngine.MonoBehaviour
 			// 3.
 			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			GetComponent<UnityEngine.AudioSource>().Play();
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		}
 	}
 }

@@ -20,21 +20,19 @@ public class Button_Results_Pressed : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		gameObject.AddComponent<UnityEngine.AudioSource>();
-		// The field named plain gets the pressed picture and the field named pressed gets the
-		// normal one.
-		plain = UnityEngine.Resources.Load("Button_Results_Pressed") as UnityEngine.Texture;
-		pressed = UnityEngine.Resources.Load("Button_Results") as UnityEngine.Texture;
+		pressed = UnityEngine.Resources.Load("Button_Results_Pressed") as UnityEngine.Texture;
+		plain = UnityEngine.Resources.Load("Button_Results") as UnityEngine.Texture;
 	}
 
 	public virtual void OnMouseDown()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		state = true;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		state = false;
 	}
 
@@ -51,7 +49,7 @@ public class Button_Results_Pressed : UnityEngine.MonoBehaviour
 			// bounds whenever there is at least one clip.
 			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			GetComponent<UnityEngine.AudioSource>().Play();
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		}
 	}
 }

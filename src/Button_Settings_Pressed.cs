@@ -20,21 +20,19 @@ public class Button_Settings_Pressed : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		gameObject.AddComponent<UnityEngine.AudioSource>();
-		// Names are crossed: the field named plain holds the pressed picture, the field named
-		// pressed holds the normal one.
-		plain = UnityEngine.Resources.Load("Button_Settings_Pressed") as UnityEngine.Texture;
-		pressed = UnityEngine.Resources.Load("Button_Settings") as UnityEngine.Texture;
+		pressed = UnityEngine.Resources.Load("Button_Settings_Pressed") as UnityEngine.Texture;
+		plain = UnityEngine.Resources.Load("Button_Settings") as UnityEngine.Texture;
 	}
 
 	public virtual void OnMouseDown()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
 		state = true;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+		GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		state = false;
 	}
 
@@ -51,7 +49,7 @@ public class Button_Settings_Pressed : UnityEngine.MonoBehaviour
 			// 2.
 			source.clip = (UnityEngine.AudioClip) buttonsounds[UnityEngine.Random.Range(0, buttonsounds.Length)];
 			GetComponent<UnityEngine.AudioSource>().Play();
-			GetComponent<UnityEngine.Renderer>().material.mainTexture = pressed;
+			GetComponent<UnityEngine.Renderer>().material.mainTexture = plain;
 		}
 	}
 }
