@@ -1,5 +1,3 @@
-// UnityScript -> C# Conversion
-
 using System;
 using UnityEngine;
 
