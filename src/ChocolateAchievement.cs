@@ -7,14 +7,14 @@ using UnityEngine;
 [Serializable]
 public class ChocolateAchievement : Observer
 {
-	private Achievements tmp;
+	private Achievements achievements;
 	private popUpCreator achievementWave;
 
 	public ChocolateAchievement (Observable myObservable):
 		base ()
 	{
 		myObservable.setObserver(this);
-		tmp = myObservable as Achievements;
+		achievements = myObservable as Achievements;
 		achievementWave = GameObject.Find("Controller").GetComponent(typeof(popUpCreator)) as popUpCreator;
 	}
 
@@ -23,6 +23,6 @@ public class ChocolateAchievement : Observer
 	/// </summary>
 	public virtual void observerUpdate (Observable myObservable, int variable)
 	{
-		tmp.reach(typeof(chocolateAchievement), variable, tmp.getChocolate(), new int[] { 1, 10, 50 }, new int[] { 1, 2, 3 }, new int[] { 18, 19, 20 }, 4, achievementWave);
+		achievements.reach(typeof(chocolateAchievement), variable, achievements.getChocolate(), new int[] { 1, 10, 50 }, new int[] { 1, 2, 3 }, new int[] { 18, 19, 20 }, 4, achievementWave);
 	}
 }

@@ -8,14 +8,14 @@ using UnityEngine;
 [Serializable]
 public class CoinsAchievement : Observer
 {
-	private Achievements tmp;
+	private Achievements achievements;
 	private popUpCreator achievementWave;
 
 	public CoinsAchievement (Observable myObservable):
 		base ()
 	{
 		myObservable.setObserver(this);
-		tmp = myObservable as Achievements;
+		achievements = myObservable as Achievements;
 		achievementWave = GameObject.Find("Controller").GetComponent(typeof(popUpCreator)) as popUpCreator;
 	}
 
@@ -25,9 +25,9 @@ public class CoinsAchievement : Observer
 	public virtual void observerUpdate (Observable myObservable, int variable)
 	{
 		int[] seconds = new int[] { 1, 2, 3 };
-		tmp.reach(typeof(coinsAchievement), variable, tmp.getCoins(), new int[] { 10, 100, 1000 }, seconds, new int[] { 2, 3, 4 }, 2, achievementWave);
-		tmp.reach(typeof(goldCoinsAchievement), variable, tmp.getGoldCoins(), new int[] { 5, 50, 200 }, seconds, new int[] { 5, 6, 7 }, 2, achievementWave);
-		tmp.reach(typeof(silverCoinsAchievement), variable, tmp.getSilverCoins(), new int[] { 5, 50, 200 }, seconds, new int[] { 8, 9, 11 }, 2, achievementWave);
-		tmp.reach(typeof(bronzeCoinsAchievement), variable, tmp.getBronzeCoins(), new int[] { 5, 50, 200 }, seconds, new int[] { 12, 13, 14 }, 2, achievementWave);
+		achievements.reach(typeof(coinsAchievement), variable, achievements.getCoins(), new int[] { 10, 100, 1000 }, seconds, new int[] { 2, 3, 4 }, 2, achievementWave);
+		achievements.reach(typeof(goldCoinsAchievement), variable, achievements.getGoldCoins(), new int[] { 5, 50, 200 }, seconds, new int[] { 5, 6, 7 }, 2, achievementWave);
+		achievements.reach(typeof(silverCoinsAchievement), variable, achievements.getSilverCoins(), new int[] { 5, 50, 200 }, seconds, new int[] { 8, 9, 11 }, 2, achievementWave);
+		achievements.reach(typeof(bronzeCoinsAchievement), variable, achievements.getBronzeCoins(), new int[] { 5, 50, 200 }, seconds, new int[] { 12, 13, 14 }, 2, achievementWave);
 	}
 }

@@ -26,7 +26,7 @@ public class GameController : MonoBehaviour
 		maxHealth = 1;	
 		waitframe = 10;
 		// Every 50 coins in a run triggers a bonus; the threshold then moves up by 50.
-		tempCoins = 50;
+		nextCoinsBonus = 50;
 	}
 
 	int counterMeter;
@@ -34,7 +34,7 @@ public class GameController : MonoBehaviour
 	popUpCreator achievementWave;
 	popUpBonusCreator bonusWave;
 
-	int tempCoins;
+	int nextCoinsBonus;
 
 public virtual  void  Start ()
 	{		
@@ -116,9 +116,9 @@ public virtual  void  Start ()
 		
 		// A single large pickup still raises the threshold by only 50, so e.g. jumping from 45 to
 		// 105 leaves it at 100.
-		if(actualResultCoins >= tempCoins)
+		if(actualResultCoins >= nextCoinsBonus)
 		{
-			tempCoins += 50;
+			nextCoinsBonus += 50;
 			bonusWave.BeginConversation(2);
 			health.addHealth(3);
 			cashResults();

@@ -7,14 +7,14 @@ using UnityEngine;
 [Serializable]
 public class MetersAchievement : Observer
 {
-	private Achievements tmp;
+	private Achievements achievements;
 	private popUpCreator achievementWave;
 
 	public MetersAchievement (Observable myObservable):
 		base ()
 	{
 		myObservable.setObserver(this);
-		tmp = myObservable as Achievements;
+		achievements = myObservable as Achievements;
 		achievementWave = GameObject.Find("Controller").GetComponent(typeof(popUpCreator)) as popUpCreator;
 	}
 
@@ -23,6 +23,6 @@ public class MetersAchievement : Observer
 	/// </summary>
 	public virtual void observerUpdate (Observable myObservable, int variable)
 	{
-		tmp.reach(typeof(metersAchievement), variable, tmp.getMeters(), new int[] { 100, 1000, 5000 }, new int[] { 1, 2, 3 }, new int[] { 15, 16, 17 }, 3, achievementWave);
+		achievements.reach(typeof(metersAchievement), variable, achievements.getMeters(), new int[] { 100, 1000, 5000 }, new int[] { 1, 2, 3 }, new int[] { 15, 16, 17 }, 3, achievementWave);
 	}
 }

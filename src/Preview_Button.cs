@@ -42,8 +42,8 @@ public class Preview_Button : MonoBehaviour
 		Time.timeScale = 0;
 		Destroy(GameObject.Find("Pause_Screen"));
 		// Find throws before the null check if no GameController object exists.
-		GameController tmp = GameObject.Find("GameController").GetComponent(typeof(GameController)) as GameController;
-		if ( tmp == null)
+		GameController gameController = GameObject.Find("GameController").GetComponent(typeof(GameController)) as GameController;
+		if ( gameController == null)
 		Debug.LogError("MISSING FROM GAME CONTROLLER BOARD, I can not show GUI");
 	}
 	

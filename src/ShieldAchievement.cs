@@ -7,14 +7,14 @@ using UnityEngine;
 [Serializable]
 public class ShieldAchievement : Observer
 {
-	private Achievements tmp;
+	private Achievements achievements;
 	private popUpCreator achievementWave;
 
 	public ShieldAchievement (Observable myObservable):
 		base ()
 	{
 		myObservable.setObserver(this);
-		tmp = myObservable as Achievements;
+		achievements = myObservable as Achievements;
 		achievementWave = GameObject.Find("Controller").GetComponent(typeof(popUpCreator)) as popUpCreator;
 	}
 
@@ -23,6 +23,6 @@ public class ShieldAchievement : Observer
 	/// </summary>
 	public virtual void observerUpdate (Observable myObservable, int variable)
 	{
-		tmp.reach(typeof(shieldAchievement), variable, tmp.getShield(), new int[] { 1, 10, 50 }, new int[] { 1, 2, 3 }, new int[] { 21, 23, 24 }, 5, achievementWave);
+		achievements.reach(typeof(shieldAchievement), variable, achievements.getShield(), new int[] { 1, 10, 50 }, new int[] { 1, 2, 3 }, new int[] { 21, 23, 24 }, 5, achievementWave);
 	}
 }

@@ -14,7 +14,7 @@ public class StartGameAchievement : Observer
 	private popUpCreator achievementWave;
 	
 	
-	private Achievements tmp;
+	private Achievements achievements;
 	private int myGameStarted;
 	private int i;
 	private int result;
@@ -28,7 +28,7 @@ public class StartGameAchievement : Observer
 		this.myObservable.setObserver(this);
 		
 		// Stays null when the observable is not Achievements; the start count is then never read.
-		tmp = myObservable as Achievements;
+		achievements = myObservable as Achievements;
 		
 		achievementWave = GameObject.Find("Controller").GetComponent(typeof(popUpCreator)) as popUpCreator;
 		
@@ -39,118 +39,118 @@ public class StartGameAchievement : Observer
 	/// </summary>
 	public virtual  void  observerUpdate ( Observable myObservable ,  int  variable  )
 	{		
-		// Only the assignment is guarded; the block below still uses tmp even when it is null.
-		if ( tmp != null)
-			myGameStarted = tmp.getGameStarted();
+		// Only the assignment is guarded; the block below still uses achievements even when it is
+		// null.
+		if ( achievements != null)
+			myGameStarted = achievements.getGameStarted();
 		{
-			int _switch2 = (variable);
 			while (true) {
-				if ((_switch2 == (0))) {
-					//TMP Achive 0 = 1
+				if (variable == 0) {
+					// Achievement 0 = 1
 						  i = 0;
 						  result = 1;
 						  // The per-index flag keeps each achievement from firing twice; once set,
 						  // only code 1 re-adds its time.
-						  if (myGameStarted >= result && tmp.getGameStartAchievement(i) == 0) {
+						  if (myGameStarted >= result && achievements.getGameStartAchievement(i) == 0) {
 						  	UnityEngine.Debug.Log((("[ACHIEVEMENT] : booted" + result) + " time! +1 second") );	
-						  	tmp.setGameStartAchievement(i,1);
-						  	tmp.addBaseTime(1);
+						  	achievements.setGameStartAchievement(i,1);
+						  	achievements.addBaseTime(1);
 						  	achievementWave.BeginConversation(1,1);
 						  }
-						  //TMP Achive 1 = 10
+						  // Achievement 1 = 10
 						  i = 1;
 						  result = 10;
-						  if (myGameStarted >= result && tmp.getGameStartAchievement(i) == 0) {
+						  if (myGameStarted >= result && achievements.getGameStartAchievement(i) == 0) {
 						  	UnityEngine.Debug.Log((("[ACHIEVEMENT] : booted" + result) + " time! +1 second") );	
-						  	tmp.setGameStartAchievement(i,1);
-						  	tmp.addBaseTime(2);
+						  	achievements.setGameStartAchievement(i,1);
+						  	achievements.addBaseTime(2);
 						  	achievementWave.BeginConversation(10,1);
 						  }					  
-						  //TMP Achive 2 = 20
+						  // Achievement 2 = 20
 						  i = 2;
 						  result = 20;
-						  if (myGameStarted >= result && tmp.getGameStartAchievement(i) == 0) {
+						  if (myGameStarted >= result && achievements.getGameStartAchievement(i) == 0) {
 						  	UnityEngine.Debug.Log((("[ACHIEVEMENT] : booted" + result) + " time! +2 second") );	
-						  	tmp.setGameStartAchievement(i,1);
-						  	tmp.addBaseTime(2);
+						  	achievements.setGameStartAchievement(i,1);
+						  	achievements.addBaseTime(2);
 						  	achievementWave.BeginConversation(22,1);
 						  }						  
-						  //TMP Achive 3 = 30
+						  // Achievement 3 = 30
 						  i = 3;
 						  result = 30;
-						  if (myGameStarted >= result && tmp.getGameStartAchievement(i) == 0) {
+						  if (myGameStarted >= result && achievements.getGameStartAchievement(i) == 0) {
 						  	UnityEngine.Debug.Log((("[ACHIEVEMENT] : booted" + result) + " time! +2 second") );	
-						  	tmp.setGameStartAchievement(i,1);
-						  	tmp.addBaseTime(3);
+						  	achievements.setGameStartAchievement(i,1);
+						  	achievements.addBaseTime(3);
 						  	achievementWave.BeginConversation(25,1);
 						  }						  
-						  //TMP Achive 4 = 40
+						  // Achievement 4 = 40
 						  i = 4;
 						  result = 40;
-						  if (myGameStarted >= result && tmp.getGameStartAchievement(i) == 0) {
+						  if (myGameStarted >= result && achievements.getGameStartAchievement(i) == 0) {
 						  	UnityEngine.Debug.Log((("[ACHIEVEMENT] : booted" + result) + " time! 3+ second") );	
-						  	tmp.setGameStartAchievement(i,1);
-						  	tmp.addBaseTime(3);
+						  	achievements.setGameStartAchievement(i,1);
+						  	achievements.addBaseTime(3);
 						  	achievementWave.BeginConversation(40,1);
 						  }						  
-						  //TMP Achive 5 = 50
+						  // Achievement 5 = 50
 						  i = 5;
 						  result = 50;
-						  if (myGameStarted >= result && tmp.getGameStartAchievement(i) == 0) {
+						  if (myGameStarted >= result && achievements.getGameStartAchievement(i) == 0) {
 						  	UnityEngine.Debug.Log((("[ACHIEVEMENT] : booted" + result) + " time! +3 second") );	
-						  	tmp.setGameStartAchievement(i,1);
-						  	tmp.addBaseTime(3);
+						  	achievements.setGameStartAchievement(i,1);
+						  	achievements.addBaseTime(3);
 						  	achievementWave.BeginConversation(41,1);
 						  }					  
-						  //TMP Achive 6 = 60
+						  // Achievement 6 = 60
 						  i = 6;
 						  result = 60;
-						  if (myGameStarted >= result && tmp.getGameStartAchievement(i) == 0) {
+						  if (myGameStarted >= result && achievements.getGameStartAchievement(i) == 0) {
 						  	UnityEngine.Debug.Log((("[ACHIEVEMENT] : booted" + result) + " time! +3 second") );	
-						  	tmp.setGameStartAchievement(i,1);
-						  	tmp.addBaseTime(3);
+						  	achievements.setGameStartAchievement(i,1);
+						  	achievements.addBaseTime(3);
 						  	achievementWave.BeginConversation(49,1);
 						  }
 						break;
 					}
-				else if ((_switch2 == (1))) {
-						//TMP LOAD DELTA
+				else if (variable == 1) {
+						// Load: the time of each achievement reached
 							  i = 0;
 							  result = 1;
 							  // Amounts here must match the ones granted under code 0, or a reload
 							  // yields a different base time than live play.
 							  if (myGameStarted >= result) 
-							  		tmp.addBaseTime(1);
+							  		achievements.addBaseTime(1);
 							  
 							  i = 1;
 							  result = 10;
 							  if (myGameStarted >= result) 
-							  		tmp.addBaseTime(2);
+							  		achievements.addBaseTime(2);
 							  
 							  i = 2;
 							  result = 20;
 							  if (myGameStarted >= result) 
-							  		tmp.addBaseTime(2);
+							  		achievements.addBaseTime(2);
 							  
 							  i = 3;
 							  result = 30;
 							  if (myGameStarted >= result) 
-							  		tmp.addBaseTime(3);
+							  		achievements.addBaseTime(3);
 							  
 							  i = 4;
 							  result = 40;
 							  if (myGameStarted >= result) 
-							  		tmp.addBaseTime(3);
+							  		achievements.addBaseTime(3);
 							  
 							  i = 5;
 							  result = 50;
 							  if (myGameStarted >= result) 
-							  		tmp.addBaseTime(3);
+							  		achievements.addBaseTime(3);
 							  
 							  i = 6;
 							  result = 60;
 							  if (myGameStarted >= result) 
-							  		tmp.addBaseTime(3);
+							  		achievements.addBaseTime(3);
 						break;
 						
 					
