@@ -327,21 +327,21 @@ public class Controller_script : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual float healtFromTime()
 	{
-		return (float) (baseTimeInSec + 1) / (float) 100;
+		return (baseTimeInSec + 1) / 100f;
 	}
 
 	public virtual void StatisticLogs()
 	{
 		// An average per 30 time units; 600 meters over 120 gives 150. With a time of 0, float
 		// division yields Infinity or NaN rather than an error.
-		float i = globalSpendedTime;
-		StatisticglobalMeters = (float) globalMeters / i * 30f;
-		StatisticglobalCoins = (float) globalCoins / i * 30f;
-		StatisticgoldCoins = (float) goldCoins / i * 30f;
-		StatisticsilverCoins = (float) silverCoins / i * 30f;
-		StatisticbronzeCoins = (float) bronzeCoins / i * 30f;
-		StatisticshieldCounter = (float) shieldCounter / i * 30f;
-		StatisticchocolateCounter = (float) chocolateCounter / i * 30f;
+		float seconds = globalSpendedTime;
+		StatisticglobalMeters = globalMeters / seconds * 30f;
+		StatisticglobalCoins = globalCoins / seconds * 30f;
+		StatisticgoldCoins = goldCoins / seconds * 30f;
+		StatisticsilverCoins = silverCoins / seconds * 30f;
+		StatisticbronzeCoins = bronzeCoins / seconds * 30f;
+		StatisticshieldCounter = shieldCounter / seconds * 30f;
+		StatisticchocolateCounter = chocolateCounter / seconds * 30f;
 	}
 
 	/// <summary>

@@ -40,9 +40,9 @@ public class HeliCTRL : MonoBehaviour
             Vector3 positionX = myTransform.position;
             positionX.x = newPosX;
             myTransform.position = positionX;
-            texTransform.Rotate(new Vector3(0, 1.0f, 0), Time.deltaTime);
-            // Turns the model to face the player; 57.29578 converts radians to degrees.
-            float newEulAngY = 90 - Mathf.Atan((myTransform.position.x - fallow.position.x) / (fallow.position.z - myTransform.position.z)) * 57.29578f;
+            texTransform.Rotate(Vector3.up, Time.deltaTime);
+            // Turns the model to face the player.
+            float newEulAngY = 90 - Mathf.Atan((myTransform.position.x - fallow.position.x) / (fallow.position.z - myTransform.position.z)) * Mathf.Rad2Deg;
             Vector3 eulerAngles = texTransform.eulerAngles;
             eulerAngles.y = newEulAngY;
             texTransform.eulerAngles = eulerAngles;

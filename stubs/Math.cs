@@ -47,6 +47,7 @@ namespace UnityEngine
         public static float Clamp01(float t) { return t < 0 ? 0 : t > 1 ? 1 : t; }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Atan(float f) { return (float)Math.Atan(f); }
+        public const float Rad2Deg = 57.29578f;
     }
 
     public static class Random
