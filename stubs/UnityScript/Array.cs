@@ -9,7 +9,7 @@ namespace UnityScript.Lang
         private readonly List<object> items = new List<object>();
 
         public int length { get { return items.Count; } }
-        public object this[int index] { get { return items[index]; } set { items[index] = value; } }
+        public object this[int index] { get { return items[index]; } }
         public void push(object value) { items.Add(value); }
         public void RemoveAt(int index) { items.RemoveAt(index); }
         public void clear() { items.Clear(); }
